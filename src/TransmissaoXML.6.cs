@@ -9,12 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace NFE_dll
 {
-   [
-   ClassInterface(ClassInterfaceType.AutoDual),
-   ComVisible(true),
-   ProgId("NFE_dll.Transmissao XML")
-   ]
-   public class TransmissaoXML
+   public partial class TransmissaoXML
    {
       /// <summary>
       /// The method is exposed to COM through AutoDual and the ProgId shown. It returns true after

@@ -250,7 +250,7 @@ namespace NFE_dll
                             if (verSchema == "3.10")
                             {
                                 objWSObject = new wsCadConsultaHomSP_3.CadConsultaCadastro2();
-                                inst = new wsCadConsultaProdSP_3.nfeCabecMsg();
+                                inst = new wsCadConsultaHomSP_3.nfeCabecMsg();
                             }
                             break;
 
@@ -258,6 +258,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 objWSObject = new wsCadConsultaHomSVRS_2.CadConsultaCadastroWS();
+                                inst = new wsCadConsultaHomSVRS_2.nfeCabecMsg();
                             }
                             break;
 
@@ -265,6 +266,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 objWSObject = new wsCadConsultaHomSVRS_2.CadConsultaCadastroWS();
+                                inst = new wsCadConsultaHomSVRS_2.nfeCabecMsg();
                             }
                             break;
                     }
@@ -650,8 +652,8 @@ namespace NFE_dll
                     inst = new wsMDFeRecepcaoProd.mdfeCabecMsg();
                     break;
                 case 2: //homologação
-                    objWSObject = new wsMDFeRecepcaoEventoHom.MDFeRecepcaoEvento();
-                    inst = new wsMDFeRecepcaoEventoHom.mdfeCabecMsg();
+                    objWSObject = new wsMDFeRecepcaoHom.MDFeRecepcao();
+                    inst = new wsMDFeRecepcaoHom.mdfeCabecMsg();
                     break;
             }
 

@@ -4,7 +4,7 @@ using System.Xml;
 namespace NFE_dll
 {
     [System.Runtime.InteropServices.ComVisible(true), System.Runtime.InteropServices.ProgId("NFE_dll.Transmissao XML"), System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
-    public class TransmissaoXML
+    public partial class TransmissaoXML
     {
         #region Variaveis Globais
 
