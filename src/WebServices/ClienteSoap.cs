@@ -1,5 +1,6 @@
 // Base comum dos clientes SOAP e cabeçalho comum das mensagens.
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Net;
 using System.Web.Services;
@@ -16,6 +17,16 @@ namespace NFE_dll
     [WebServiceBinding]
     public class ClienteSoap : SoapHttpClientProtocol
     {
+        // The caller's appSettings, read before the first client is created: under Mono that
+        // replaces the configuration system with System.Web's, which does not see the settings
+        // of a caller running in another application domain.
+        internal static readonly NameValueCollection Configuracao;
+
+        static ClienteSoap()
+        {
+            Configuracao = new NameValueCollection(ConfigurationManager.AppSettings);
+        }
+
         public ClienteSoap()
         {
             SoapVersion = SoapProtocolVersion.Soap12;
@@ -23,7 +34,7 @@ namespace NFE_dll
 
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            string servidor = ConfigurationManager.AppSettings["NFE_dll.Servidor"];
+            string servidor = Configuracao["NFE_dll.Servidor"];
             if (!string.IsNullOrEmpty(servidor))
             {
                 uri = new Uri(new Uri(servidor), uri.PathAndQuery);

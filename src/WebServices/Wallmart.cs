@@ -1,6 +1,5 @@
 // Clientes SOAP 1.1 do serviço de envio de NF-e do varejista (cls_403_nfe_xml). Sem endereço
 // público: cada um toma o Url da chave appSettings com o nome do seu namespace.
-using System.Configuration;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
 
@@ -13,7 +12,7 @@ namespace NFE_dll.wsWallmartSUDESTE
         protected cls_403_nfe_xml(string chaveUrl)
         {
             SoapVersion = SoapProtocolVersion.Soap11;
-            string url = ConfigurationManager.AppSettings[chaveUrl];
+            string url = Configuracao[chaveUrl];
             if (url != null)
             {
                 Url = url;
