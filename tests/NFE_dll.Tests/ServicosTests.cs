@@ -63,13 +63,17 @@ namespace NFE_dll.Tests
             return chave;
         }
 
-        [Fact]
-        public void NFeStatusServico()
+        // PR and BA at 3.10 call the operation without the trailing "2", on their own WSDL namespace.
+        [Theory]
+        [InlineData("SP", "35")]
+        [InlineData("BA", "29")]
+        [InlineData("PR", "41")]
+        public void NFeStatusServico(string uf, string cUF)
         {
-            string pedido = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><cUF>35</cUF><xServ>STATUS</xServ></consStatServ>";
-            Assert.True(ws.NFeStatusServico(false, "3.10", "3.10", "SP", 2, Titular, pedido, out msg, "", "", "", ""), msg);
+            string pedido = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><xServ>STATUS</xServ></consStatServ>";
+            Assert.True(ws.NFeStatusServico(false, "3.10", "3.10", uf, 2, Titular, pedido, out msg, "", "", "", ""), msg);
             Assert.Equal("107", Campo(msg, "cStat"));
-            Assert.Equal("35", Campo(msg, "cUF"));
+            Assert.Equal(cUF, Campo(msg, "cUF"));
         }
 
         [Fact]
