@@ -180,10 +180,9 @@ namespace SefazStandIn
                     return Ret("retDPEC", E("infDPECReg", Comuns("124", "DPEC recebido pelo Sistema de Contingencia Eletronica"), E("nRegDPEC", nReg),
                         dpecs[nReg].Select(c => E("chNFe", c))));
                 case "consDPEC":
-                    string reg = Valor(msg, "nRegDPEC");
-                    bool achou = reg != null ? dpecs.ContainsKey(reg) : dpecs.Values.Any(l => l.Contains(ch));
-                    return achou
-                        ? Ret("retConsDPEC", Comuns("125", "DPEC localizado"), E("nRegDPEC", reg ?? dpecs.First(d => d.Value.Contains(ch)).Key), E("chNFe", ch))
+                    string reg = Valor(msg, "nRegDPEC") ?? dpecs.FirstOrDefault(d => d.Value.Contains(ch)).Key;
+                    return reg != null && dpecs.ContainsKey(reg)
+                        ? Ret("retConsDPEC", Comuns("125", "DPEC localizado"), E("nRegDPEC", reg), E("chNFe", ch))
                         : Ret("retConsDPEC", Comuns("126", "Inexiste DPEC para o numero de registro de DPEC informado"), E("nRegDPEC", reg), E("chNFe", ch));
             }
             throw new InvalidOperationException("Mensagem nao reconhecida: " + nome);
@@ -242,7 +241,7 @@ namespace SefazStandIn
                 doc.Cancelado = true;
             }
             return E("infEvento", E("tpAmb", tpAmb), E("verAplic", "SefazStandIn"), E("cOrgao", Valor(evento, "cOrgao")),
-                conhecido ? E("cStat", "135") : E("cStat", "136"),
+                E("cStat", conhecido ? "135" : "136"),
                 E("xMotivo", conhecido ? "Evento registrado e vinculado a " + Nome(tipo) : "Evento registrado, mas nao vinculado a " + Nome(tipo)),
                 E("ch" + tipo, ch), E("tpEvento", tpEvento), E("nSeqEvento", Valor(evento, "nSeqEvento")), E("dhRegEvento", Agora()), E("nProt", Numero()));
         }
