@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
-# Restores and builds the solution, then runs the tests under mono; fails when a test fails.
+# Installs the test certificate, restores and builds the solution, then runs the tests under mono;
+# fails when a test fails.
 set -euo pipefail
 cd "$(dirname "$0")"
+bash stubs/certificado-teste.sh
 dotnet build NFE_dll.sln
 pacotes=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \

@@ -12,10 +12,11 @@ namespace NFE_dll
    public partial class TransmissaoXML
    {
       /// <summary>
-      /// The method is exposed to COM through AutoDual and the ProgId shown. It returns true after
-      /// a call completes, or after the "1.00" path, which does nothing, and false when no
-      /// certificate is found or the service call throws. MsgRetWS holds the reply XML or the error
-      /// text. TipoAmb selects production (1) or homologation (2).
+      /// The method is exposed to COM through the AutoDual and ProgId attributes on the class in
+      /// TransmissaoXML.cs. It returns true after a call completes, or after the "1.00" path,
+      /// which does nothing, and false when no certificate is found or the service call throws.
+      /// MsgRetWS holds the reply XML or the error text. TipoAmb selects production (1) or
+      /// homologation (2).
       /// </summary>
       public bool NFeStatusServico(bool isSCAN, string verCabec, string verSchema, string siglaUF, int TipoAmb, string TitularCert, 
           string MsgDados, out string MsgRetWS, string userProxy, string passProxy, string domainProxy, string portProxy)
