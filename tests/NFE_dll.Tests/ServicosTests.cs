@@ -45,16 +45,22 @@ namespace NFE_dll.Tests
                 + "\" versao=\"1.00\"><ide><cUF>35</cUF><tpAmb>2</tpAmb></ide></infMDFe></MDFe></enviMDFe>";
         }
 
-        // The value of the first element with that name in the reply.
-        static string Campo(string xml, string nome)
+        // The first element with that name in the reply.
+        static XElement Elemento(string xml, string nome)
         {
-            return XElement.Parse(xml).Descendants().First(e => e.Name.LocalName == nome).Value;
+            return XElement.Parse(xml).Descendants().First(e => e.Name.LocalName == nome);
         }
 
-        // The first element with that name in the reply, as XML.
+        // Its value.
+        static string Campo(string xml, string nome)
+        {
+            return Elemento(xml, nome).Value;
+        }
+
+        // Its XML.
         static string Trecho(string xml, string nome)
         {
-            return XElement.Parse(xml).Descendants().First(e => e.Name.LocalName == nome).ToString();
+            return Elemento(xml, nome).ToString();
         }
 
         string Autorizar(string chave, string dest = "98765432000198")
@@ -176,7 +182,7 @@ namespace NFE_dll.Tests
             string pedido = "<downloadNFe " + NFe + " versao=\"1.00\"><tpAmb>2</tpAmb><xServ>DOWNLOAD NFE</xServ><CNPJ>98765432000198</CNPJ><chNFe>" + chave + "</chNFe></downloadNFe>";
             Assert.True(ws.NFeDownloadNF("1.00", "AN", 2, Titular, pedido, out msg, "", "", "", ""), msg);
             Assert.Equal("140", Campo(Trecho(msg, "retNFe"), "cStat"));
-            Assert.Equal("NFe" + chave, (string)XElement.Parse(msg).Descendants().First(e => e.Name.LocalName == "infNFe").Attribute("Id"));
+            Assert.Equal("NFe" + chave, (string)Elemento(msg, "infNFe").Attribute("Id"));
         }
 
         [Fact]
