@@ -97,8 +97,7 @@ namespace NFE_dll.Tests
         [Fact]
         public void NFeAutorizacaoSincrona()
         {
-            string chave = Chave("35", "55", 102);
-            Assert.True(ws.NFeAutorizacao(true, false, false, "3.10", "3.10", "SP", 2, Titular, Lote(chave, "<indSinc>1</indSinc>"), out msg, "", "", "", ""), msg);
+            string chave = Autorizar(Chave("35", "55", 102));
             Assert.Equal("104", Campo(msg, "cStat"));
             Assert.Equal(chave, Campo(msg, "chNFe"));
         }
