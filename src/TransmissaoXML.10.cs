@@ -36,6 +36,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWS == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type myObjType = objWS.GetType();
             X509Certificate x509 = new X509Certificate();
             string titular = "";
@@ -157,6 +163,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWS == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type myObjType = objWS.GetType();
             X509Certificate x509 = new X509Certificate();
             string titular = "";
@@ -253,6 +265,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWS == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type myObjType = objWS.GetType();
             X509Certificate x509 = new X509Certificate();
             string titular = "";
@@ -606,6 +624,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWS == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             // The client is resolved before the certificate lookup. An unmatched state or version
             // therefore fails here, before any certificate check.
             Type myObjType = objWS.GetType();
@@ -706,6 +730,12 @@ namespace NFE_dll
                 case "2":
                     objWS = new wsWallmartNORDESTE.cls_403_nfe_xml();
                     break;
+            }
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWS == null)
+            {
+                MsgRetWS = "Web service não encontrado para a região informada";
+                return MsgRetWS;
             }
             Type objWS_Type = objWS.GetType();
             try

@@ -483,10 +483,15 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objwsCancelamento == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             // The proxy classes from different namespaces share no common type in this code.
             // Because of that, every member access below goes through reflection on the runtime
-            // type. This line is outside the try block, so when no endpoint was selected, the
-            // resulting exception reaches the caller instead of being returned in MsgRetWS.
+            // type.
             Type objwsType = objwsCancelamento.GetType();
 
             System.Security.Cryptography.X509Certificates.X509Certificate Certificado

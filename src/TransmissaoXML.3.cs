@@ -401,6 +401,12 @@ namespace NFE_dll
                     }
                     break;
             }
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWsNFe == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             Type type = objWsNFe.GetType();
             // Armazear o certificado que vai ser utilizado na conexao SSL de acordo com o CNPJ do emitente
             X509Certificate certificado = new X509Certificate();

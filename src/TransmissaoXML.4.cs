@@ -460,9 +460,13 @@ namespace NFE_dll
                     break;
             } //switch (TipoAmb) 
 
-            // If no branch above assigned webservice, GetType throws NullReferenceException here.
-            // This line is outside the try block, so the exception reaches the caller instead of
-            // being turned into a false return.
+            // If no branch above assigned webservice, nothing is sent and the call returns false
+            // with a message.
+            if (webservice == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             Type t = webservice.GetType();
 
             // Certificado

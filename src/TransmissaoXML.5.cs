@@ -418,6 +418,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (oWS == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             // All reflection calls below go through this runtime type, so member names must match
             // the chosen proxy class exactly.
             Type oTSC = oWS.GetType();

@@ -576,9 +576,13 @@ namespace NFE_dll
          #endregion
 
          // osw stays null when TipoAmb is not 1 or 2, when siglaUF matches no case, or when
-         // verSchema matches no branch for that state, for example PR with "1.00". GetType then
-         // throws NullReferenceException here, outside the try block, so the exception reaches the
-         // COM caller instead of being put into MsgRetWS.
+         // verSchema matches no branch for that state, for example PR with "1.00". Then nothing
+         // is sent and the call returns false with a message.
+         if (osw == null)
+         {
+             MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+             return false;
+         }
          Type t = osw.GetType();
          // This default instance is always replaced by the certificate found below before it is
          // used.

@@ -296,6 +296,12 @@ namespace NFE_dll
 
             Type _servico;
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (servico == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             _servico = servico.GetType();
 
 

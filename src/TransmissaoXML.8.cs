@@ -55,8 +55,7 @@ namespace NFE_dll
 
 			// Each branch creates the client and header only when verSchema is "3.10". If the
 			// schema is different, or no state case matches, or TipoAmb is not 1 or 2, usrautHom
-			// stays null. Then the GetType call below throws a NullReferenceException outside the
-			// try block, so the method does not return false with a message.
+			// stays null. Then the method returns false with a message.
 			switch (TipoAmb)
 			{
 				case 1:
@@ -388,6 +387,12 @@ namespace NFE_dll
 					break;
 			}
 
+			// Nothing is sent when no client matches: the call fails with a message.
+			if (usrautHom == null)
+			{
+				MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+				return false;
+			}
 			//Obtendo tipo para acesso as propriedades dinamicamente no objeto de WebService
 			System.Type _wstype = usrautHom.GetType();
 
@@ -612,7 +617,7 @@ namespace NFE_dll
 		/// <summary>
 		/// Downloads issued invoices from the national environment, Rio Grande do Sul, or SVAN.
 		/// Only versaoDados "1.00" creates a client. Any other version, routed authority or TipoAmb
-		/// leaves dwnHom null, and GetType then throws outside the try block.
+		/// leaves dwnHom null, and the call then returns false with a message.
 		/// </summary>
 		public bool NFeDownloadNF(string versaoDados, String siglaUF, int TipoAmb, String TitularCert, String MsgDados, out String MsgRetWS,
 		                              string userProxy, string passProxy, string domainProxy, string portProxy)
@@ -711,6 +716,12 @@ namespace NFE_dll
 					break;
 			}
 
+			// Nothing is sent when no client matches: the call fails with a message.
+			if (dwnHom == null)
+			{
+				MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+				return false;
+			}
 			//Obtendo tipo para acesso as propriedades dinamicamente no objeto de WebService
 			System.Type _wstype = dwnHom.GetType();
 
@@ -808,7 +819,7 @@ namespace NFE_dll
 		/// <summary>
 		/// Lists invoices addressed to a recipient, from the national environment or Rio Grande do
 		/// Sul. In production, versions "2.00" and "3.10" create a client. In test, only "1.00"
-		/// does. Any other combination leaves dwnHom null and throws at GetType.
+		/// does. Any other combination leaves dwnHom null and returns false with a message.
 		/// </summary>
 		public bool NFeConsultaDest(string versaoDados, String siglaUF, int TipoAmb, String TitularCert, String MsgDados, out String MsgRetWS,
 		                              string userProxy, string passProxy, string domainProxy, string portProxy)
@@ -889,6 +900,12 @@ namespace NFE_dll
 					break;
 			}
 
+			// Nothing is sent when no client matches: the call fails with a message.
+			if (dwnHom == null)
+			{
+				MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+				return false;
+			}
 			//Obtendo tipo para acesso as propriedades dinamicamente no objeto de WebService
 			System.Type _wstype = dwnHom.GetType();
 

@@ -39,8 +39,7 @@ namespace NFE_dll
             // Choose the generated service client (objWSObject) and its header object (inst) by
             // environment, state and schema version. TipoAmb 1 selects production and 2 selects
             // homologation. Any other TipoAmb, state or version leaves objWSObject null, and the
-            // GetType call after the switch then throws outside the try. That exception reaches
-            // the caller instead of being written to MsgRetWS.
+            // call then returns false with a message.
             switch (TipoAmb)
             {
                 case 1: //produção
@@ -273,6 +272,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWSObject == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             // All further calls go through reflection, because each state's client is a distinct
             // generated type with no shared interface. Only the member names ClientCertificates,
             // Proxy, nfeCabecMsgValue and consultaCadastro2 bind the types together, so renaming
@@ -431,6 +436,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWSObject == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type requestType = objWSObject.GetType();
 
             string titularCertificado = "";
@@ -548,6 +559,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWSObject == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type requestType = objWSObject.GetType();
 
             string titularCertificado = "";
@@ -657,6 +674,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWSObject == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type requestType = objWSObject.GetType();
 
             string titularCertificado = "";
@@ -755,7 +778,7 @@ namespace NFE_dll
 
 
             // TipoAmb 1 selects production and 2 selects homologation. Anything else leaves the
-            // client null, and GetType throws outside the try.
+            // client null, and the call returns false with a message.
             switch (TipoAmb)
             {
                 case 1: //produção
@@ -768,6 +791,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objWSObject == null)
+            {
+                MsgRetWS = "Web service não encontrado para o ambiente informado";
+                return false;
+            }
             Type requestType = objWSObject.GetType();
 
             string titularCertificado = "";

@@ -225,8 +225,8 @@ namespace NFE_dll
             }
 
             // Only TipoAmb 1 and 2 pick a service. Any other value, an unlisted sign, or an
-            // unlisted verSchema leaves objUniversal null. The GetType call below then throws
-            // outside the try block, so the caller gets an exception rather than a false return.
+            // unlisted verSchema leaves objUniversal null, and the call then returns false with a
+            // message.
             switch (TipoAmb)
             {
                 case 1:
@@ -602,6 +602,12 @@ namespace NFE_dll
                     break;
             }
 
+            // Nothing is sent when no client matches: the call fails with a message.
+            if (objUniversal == null)
+            {
+                MsgRetWS = "Web service não encontrado para a UF, a versão e o ambiente informados";
+                return false;
+            }
             // Informar qual o tipo de Objeto que sera utilizado, pela UF selecionada acima
             Type objUniversalType = objUniversal.GetType();
 

@@ -277,6 +277,41 @@ namespace NFE_dll.Tests
             Assert.Equal("1", ws.Wallmart("2", "CNPJ", "12345678000195", "<semNota/>"));
         }
 
+        // TipoAmb 3 is neither production nor homologation: no job has a client for it, so each
+        // returns false with a message instead of throwing.
+        [Fact]
+        public void SemWebServiceParaOAmbiente()
+        {
+            Func<bool>[] servicos =
+            {
+                () => ws.NFeConsulta(false, "3.10", "3.10", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeCancelamento(false, "2.00", "2.00", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeInutilizacao(false, "3.10", "3.10", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeRecepcao(false, "2.00", "2.00", "SP", 3, Titular, "", out msg),
+                () => ws.NFeRetRecepcao(false, "2.00", "2.00", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeStatusServico(false, "3.10", "3.10", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeAutorizacao(true, false, false, "3.10", "3.10", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeRetAutorizacao(false, false, false, "3.10", "3.10", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeDownloadNF("1.00", "AN", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.NFeConsultaDest("1.00", "AN", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.CadConsulta(false, "3.10", "3.10", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.EventoRecepcao(false, "1.00", "1.00", "SP", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.RecepcaoDPEC("1.01", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.ConsultaDPEC("1.01", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.MDFeRecepcao("1.00", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.MDFeRetRecepcao("1.00", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.MDFeRecepcaoEvento("1.00", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.MDFeConsulta("1.00", 3, Titular, "", out msg, "", "", "", ""),
+                () => ws.MDFeStatusServico("1.00", 3, Titular, "", out msg, "", "", "", ""),
+            };
+            foreach (Func<bool> servico in servicos)
+            {
+                Assert.False(servico());
+                Assert.StartsWith("Web service não encontrado para ", msg);
+            }
+            Assert.Equal("Web service não encontrado para a região informada", ws.Wallmart("3", "CNPJ", "12345678000195", "<semNota/>"));
+        }
+
         [Fact]
         public void ErrosComunsDosServicos()
         {
