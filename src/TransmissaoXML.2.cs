@@ -584,13 +584,13 @@ namespace NFE_dll
                 // Faz a chamada do Metodo via reflaction pois o mesmo pode mudar de acordo com o web service de destino
                 try
                 {
-                    // Only schema 2.00 builds the header and calls the service. For any other
-                    // verSchema, this block is skipped and the method returns true with MsgRetWS
-                    // still empty.
-                    if (verSchema == "2.00")
+                    // Schemas 2.00 and 3.10, which build the "2" proxy, build the header and call
+                    // the service. For 1.00, this block is skipped and the method returns true
+                    // with MsgRetWS still empty.
+                    if (verSchema == "2.00" || verSchema == "3.10")
                     {
                         // auxnfeCabecMsg is created only in the 2.00/3.10 branches. At this point
-                        // it is non-null whenever a 2.00 service was selected.
+                        // it is non-null whenever a 2.00 or 3.10 service was selected.
                         Type objnfeCabecMsgType = auxnfeCabecMsg.GetType();
                         // cUF is set from the original state code, so in contingency the header
                         // still identifies the issuing state and not SCAN.
@@ -600,8 +600,8 @@ namespace NFE_dll
                             null,
                             auxnfeCabecMsg,
                             new object[] { cUF(auxUF) });
-                        // The header version is fixed at "2.00" here, matching the only schema
-                        // that reaches this block.
+                        // The header version is fixed at "2.00" here, the version of the
+                        // cancellation message under both schemas.
                         objnfeCabecMsgType.InvokeMember(
                             "versaoDados",
                             System.Reflection.BindingFlags.SetProperty,

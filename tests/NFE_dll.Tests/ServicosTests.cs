@@ -139,13 +139,16 @@ namespace NFE_dll.Tests
             Assert.Equal(chave, Campo(msg, "chNFe"));
         }
 
-        [Fact]
-        public void NFeCancelamento()
+        // Schema 3.10 sends through the same "2" client as 2.00.
+        [Theory]
+        [InlineData("2.00", 105)]
+        [InlineData("3.10", 115)]
+        public void NFeCancelamento(string versao, int numero)
         {
-            string chave = Autorizar(Chave("35", "55", 105));
+            string chave = Autorizar(Chave("35", "55", numero));
             string pedido = "<cancNFe " + NFe + " versao=\"2.00\"><infCanc Id=\"ID" + chave + "\"><tpAmb>2</tpAmb><xServ>CANCELAR</xServ><chNFe>" + chave
                 + "</chNFe><nProt>1</nProt><xJust>Cancelamento de teste</xJust></infCanc></cancNFe>";
-            Assert.True(ws.NFeCancelamento(false, "2.00", "2.00", "SP", 2, Titular, pedido, out msg, "", "", "", ""), msg);
+            Assert.True(ws.NFeCancelamento(false, versao, versao, "SP", 2, Titular, pedido, out msg, "", "", "", ""), msg);
             Assert.Equal("101", Campo(msg, "cStat"));
             Assert.Equal(chave, Campo(msg, "chNFe"));
         }
