@@ -475,9 +475,9 @@ namespace NFE_dll
 
 
                     // The name of the operation to invoke depends on the generated client. Only
-                    // the PR 3.10 combination uses nfeInutilizacaoNF; every other case uses
-                    // nfeInutilizacaoNF2.
-                    if ((verSchema == "3.10") && (siglaUF == "PR"))
+                    // the PR NfeInutilizacao3 clients (3.10, and 2.00 in production) use
+                    // nfeInutilizacaoNF; every other case uses nfeInutilizacaoNF2.
+                    if ((siglaUF == "PR") && ((verSchema == "3.10") || (TipoAmb == 1)))
                     {
                         nfeInutilNF = "nfeInutilizacaoNF";
                     }

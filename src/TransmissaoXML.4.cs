@@ -445,12 +445,11 @@ namespace NFE_dll
                             break;
 
                         case "SVCRS":
-                            // This test-environment SVCRS branch builds the production RS client,
-                            // so it targets the same endpoint as the production SVCRS case.
+                            // As in production, SVCRS uses the RS client, here the test one.
                             if (verSchema == "2.00" || verSchema == "3.10")
                             {
-                                webservice = new wsRecepcaoProdRS_2.NfeRecepcao2();
-                                objCabecMsg = new wsRecepcaoProdRS_2.nfeCabecMsg();
+                                webservice = new wsRecepcaoHomRS_2.NfeRecepcao2();
+                                objCabecMsg = new wsRecepcaoHomRS_2.nfeCabecMsg();
                             }
                             break;
 

@@ -696,11 +696,12 @@ namespace NFE_dll
                         Type objCabecType = objCabec.GetType();
 
                         strUpConsSitNFe = "";
-                        // Only PR and BA at 3.10 use the operation name "nfeConsultaNF". Every
-                        // other 2.00/3.10 path calls "nfeConsultaNF2". The name is resolved by
+                        // Only the newer clients built above, PR at 3.10 in homologation and BA at
+                        // 3.10 in production, use the operation name "nfeConsultaNF". Every other
+                        // 2.00/3.10 path calls "nfeConsultaNF2". The name is resolved by
                         // reflection at run time, so a mismatch only shows up as a
                         // MissingMethodException, which the catch turns into a false return.
-                        if ((verSchema == "3.10" && siglaUF == "PR") || (verSchema == "3.10" && siglaUF == "BA"))
+                        if ((verSchema == "3.10" && siglaUF == "PR" && TipoAmb == 2) || (verSchema == "3.10" && siglaUF == "BA" && TipoAmb == 1))
                         {
                             strUpConsSitNFe = "nfeConsultaNF";
                         }
