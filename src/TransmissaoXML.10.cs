@@ -78,15 +78,16 @@ namespace NFE_dll
                     userProxyDL = "";
                     if (portProxy != "")
                     {
-                        // The port is folded into the NetworkCredential domain string. For
-                        // example, domain "CORP" with port "8080" gives "CORP;8080".
-                        userProxyDL = domainProxy + ";" + portProxy;
+                        // The domain is the proxy's host, and the port is joined to it. For
+                        // example, domain "proxy.corp" with port "8080" gives "proxy.corp:8080".
+                        userProxyDL = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         userProxyDL = domainProxy;
                     }
-                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 // The client type is only known at runtime, so the certificate is attached through
@@ -199,13 +200,14 @@ namespace NFE_dll
                     userProxyDL = "";
                     if (portProxy != "")
                     {
-                        userProxyDL = domainProxy + ";" + portProxy;
+                        userProxyDL = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         userProxyDL = domainProxy;
                     }
-                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object clientCertificates;
@@ -301,13 +303,14 @@ namespace NFE_dll
                     userProxyDL = "";
                     if (portProxy != "")
                     {
-                        userProxyDL = domainProxy + ";" + portProxy;
+                        userProxyDL = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         userProxyDL = domainProxy;
                     }
-                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object clientCertificates;
@@ -662,13 +665,14 @@ namespace NFE_dll
                     userProxyDL = "";
                     if (portProxy != "")
                     {
-                        userProxyDL = domainProxy + ";" + portProxy;
+                        userProxyDL = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         userProxyDL = domainProxy;
                     }
-                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object clientCertificates;

@@ -549,16 +549,17 @@ namespace NFE_dll
                     string credencialsProxy = "";
                     if (portProxy != "")
                     {
-                        // The port is appended to the domain with a semicolon, and the result is
-                        // passed as the credential domain. For example, domain "CORP" and port
-                        // "8080" give "CORP;8080". No proxy address is set on this WebProxy.
-                        credencialsProxy = domainProxy + ";" + portProxy;
+                        // The domain is the proxy's host, and the port is appended to it; the
+                        // result is the proxy's address. For example, domain "proxy.corp" and
+                        // port "8080" give "proxy.corp:8080".
+                        credencialsProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         credencialsProxy = domainProxy;
                     }
-                    proxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, credencialsProxy);
+                    proxy.Address = new System.Uri("http://" + credencialsProxy);
+                    proxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 // Adiciona o certificado a coleção de certificados do tipo X509 da classe de serviço

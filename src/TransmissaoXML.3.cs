@@ -440,17 +440,18 @@ namespace NFE_dll
             {
                 string userProxyFull;
                 userProxyFull = "";
-                // The port travels inside the domain field of NetworkCredential as "domain;port".
-                // For example, domain "CORP" and port "8080" give "CORP;8080".
+                // The proxy's address is the domain, its host, and the port as "domain:port".
+                // For example, domain "proxy.corp" and port "8080" give "proxy.corp:8080".
                 if (portProxy != "")
                 {
-                    userProxyFull = domainProxy + ";" + portProxy;
+                    userProxyFull = domainProxy + ":" + portProxy;
                 }
                 else
                 {
                     userProxyFull = domainProxy;
                 }
-                proxy.Credentials = new NetworkCredential(userProxy, passProxy, userProxyFull);
+                proxy.Address = new System.Uri("http://" + userProxyFull);
+                proxy.Credentials = new NetworkCredential(userProxy, passProxy);
             }
 
             // Invocar o método que envia a mensagem. Criação do objeto wsNFe.
@@ -500,8 +501,8 @@ namespace NFE_dll
                     xmldoc.LoadXml(MsgDados);
 
 
-                    // The proxy object carries no address of its own. It is attached only when
-                    // credentials were built above.
+                    // The proxy object is attached only when its address and credentials were
+                    // built above.
                     if (proxy.Credentials != null)
                         type.InvokeMember("Proxy", BindingFlags.SetProperty, null, objWsNFe, new object[] { proxy });
                     // Fazer a chamada ao Objeto enviando o ENVELOPE

@@ -516,16 +516,17 @@ namespace NFE_dll
                     strDomain = "";
                     if (portProxy != "")
                     {
-                        // When a port is given, it is appended to the domain with a semicolon. The
-                        // result is passed as the credential's domain, for example "CORP" and
-                        // "8080" give "CORP;8080". No proxy address is set on the WebProxy.
-                        strDomain = domainProxy + ";" + portProxy;
+                        // When a port is given, it is appended to the domain, the proxy's host.
+                        // The result is the proxy's address, for example "proxy.corp" and
+                        // "8080" give "proxy.corp:8080".
+                        strDomain = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         strDomain = domainProxy;
                     }
-                    oProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, strDomain);
+                    oProxy.Address = new System.Uri("http://" + strDomain);
+                    oProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object objCertificados;

@@ -469,15 +469,16 @@ namespace NFE_dll
                 String strDomain = "";
                 if (portProxy != "")
                 {
-                    // The port is joined to the domain with ";" and passed as the credential's
-                    // domain. For example, domain "CORP" with port "8080" gives "CORP;8080".
-                    strDomain = domainProxy + ";" + portProxy;
+                    // The port is joined to the domain, the proxy's host, to give its address.
+                    // For example, domain "proxy.corp" with port "8080" gives "proxy.corp:8080".
+                    strDomain = domainProxy + ":" + portProxy;
                 }
                 else
                 {
                     strDomain = domainProxy;
                 }
-                myProxy.Credentials = new NetworkCredential(userProxy, passProxy, strDomain);
+                myProxy.Address = new System.Uri("http://" + strDomain);
+                myProxy.Credentials = new NetworkCredential(userProxy, passProxy);
             }
 
             // The certificate is added to the proxy's own certificate collection, which is read

@@ -636,17 +636,18 @@ namespace NFE_dll
                  dominioUsuario = "";
                  if (portProxy != "")
                  {
-                     // The port is joined to the domain with ";" and passed as the credential's
-                     // domain. It is not used as the proxy address.
-                     dominioUsuario = domainProxy + ";" + portProxy;
+                     // The port is joined to the domain, the proxy's host, to give the proxy
+                     // address.
+                     dominioUsuario = domainProxy + ":" + portProxy;
                  }
                  else
                  {
                      dominioUsuario = domainProxy;
                  }
 
-                 // The WebProxy is given no address, only credentials.
-                 wp.Credentials = new NetworkCredential(userProxy, passProxy, dominioUsuario);
+                 // The WebProxy is given that address and the credentials.
+                 wp.Address = new System.Uri("http://" + dominioUsuario);
+                 wp.Credentials = new NetworkCredential(userProxy, passProxy);
              }
 
              // carrega o certificado digital e os dados do cabecalho

@@ -349,13 +349,14 @@ namespace NFE_dll
             if ((userProxy != "") & (passProxy != "") & (domainProxy != ""))
             {
                 string P;
-                // A port is joined to the domain argument of NetworkCredential with a semicolon,
-                // for example domain "corp" and port "8080" give "corp;8080".
+                // A port is joined to the domain, the proxy's host, to give its address, for
+                // example domain "proxy.corp" and port "8080" give "proxy.corp:8080".
                 if (portProxy != "")
-                { P = domainProxy + ";" + portProxy; }
+                { P = domainProxy + ":" + portProxy; }
                 else
                 { P = domainProxy; }
-                wp.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, P);
+                wp.Address = new System.Uri("http://" + P);
+                wp.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
             }
 
             // Each generated client class is a separate type, so the certificate is attached by

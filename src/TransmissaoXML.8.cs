@@ -440,17 +440,17 @@ namespace NFE_dll
 
 					if (portProxy != "")
 					{
-						// The port is appended to the credential's domain field with a semicolon.
-						// For example, domain "CORP" and port "8080" give the domain "CORP;8080".
-						// The proxy address itself is never set.
-						_userDomain = domainProxy + ";" + portProxy;
+						// The port is appended to the domain, the proxy's host, to give its address.
+						// For example, domain "proxy.corp" and port "8080" give "proxy.corp:8080".
+						_userDomain = domainProxy + ":" + portProxy;
 					}
 					else
 					{
 						_userDomain = domainProxy;
 					}
 
-					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, _userDomain);
+					_webProxy.Address = new System.Uri("http://" + _userDomain);
+					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
 				}
 
 				object _wsClientCert;
@@ -755,7 +755,7 @@ namespace NFE_dll
 				System.Net.WebProxy _webProxy = new System.Net.WebProxy();
 
 				// These are the same proxy rules as the batch result query: all three values must
-				// be non-empty, and the port is appended to the domain with a semicolon.
+				// be non-empty, and the port is appended to the domain to give the proxy's address.
 				if (userProxy != "" & passProxy != "" & domainProxy != "")
 				{
 					string _userDomain;
@@ -763,14 +763,15 @@ namespace NFE_dll
 
 					if (portProxy != "")
 					{
-						_userDomain = domainProxy + ";" + portProxy;
+						_userDomain = domainProxy + ":" + portProxy;
 					}
 					else
 					{
 						_userDomain = domainProxy;
 					}
 
-					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, _userDomain);
+					_webProxy.Address = new System.Uri("http://" + _userDomain);
+					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
 				}
 
 				object _wsClientCert;
@@ -945,14 +946,15 @@ namespace NFE_dll
 
 					if (portProxy != "")
 					{
-						_userDomain = domainProxy + ";" + portProxy;
+						_userDomain = domainProxy + ":" + portProxy;
 					}
 					else
 					{
 						_userDomain = domainProxy;
 					}
 
-					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, _userDomain);
+					_webProxy.Address = new System.Uri("http://" + _userDomain);
+					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
 				}
 
 				object _wsClientCert;

@@ -322,20 +322,21 @@ namespace NFE_dll
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
                     string domainAndPort = "";
-                    // The port is appended to the domain with a semicolon and passed as the
-                    // credential's domain. For example, domain "CORP" with port "8080" gives
-                    // "CORP;8080".
+                    // The port is appended to the domain, the proxy's host, to give its
+                    // address. For example, domain "proxy.corp" with port "8080" gives
+                    // "proxy.corp:8080".
                     if (portProxy != "")
                     {
-                        domainAndPort = domainProxy + ";" + portProxy;
+                        domainAndPort = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         domainAndPort = domainProxy;
                     }
 
-                    // Only credentials are set on this WebProxy. It has no address of its own.
-                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, domainAndPort);
+                    // The WebProxy gets that address and the credentials.
+                    proxySection.Address = new System.Uri("http://" + domainAndPort);
+                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 // The certificate is added to the client's ClientCertificates collection, which is
@@ -470,20 +471,21 @@ namespace NFE_dll
 
                 WebProxy proxySection = new WebProxy();
                 // Credentials are attached only when user, password and domain are all given. A
-                // non-empty port is appended to the domain after a semicolon.
+                // non-empty port is appended to the domain, the proxy's host, after a colon.
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
                     string domainAndPort = "";
                     if (portProxy != "")
                     {
-                        domainAndPort = domainProxy + ";" + portProxy;
+                        domainAndPort = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         domainAndPort = domainProxy;
                     }
 
-                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, domainAndPort);
+                    proxySection.Address = new System.Uri("http://" + domainAndPort);
+                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 // The certificate must be on the client before the call is made.
@@ -595,14 +597,15 @@ namespace NFE_dll
                     string domainAndPort = "";
                     if (portProxy != "")
                     {
-                        domainAndPort = domainProxy + ";" + portProxy;
+                        domainAndPort = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         domainAndPort = domainProxy;
                     }
 
-                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, domainAndPort);
+                    proxySection.Address = new System.Uri("http://" + domainAndPort);
+                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object requestState = requestType.InvokeMember("ClientCertificates",
@@ -710,14 +713,15 @@ namespace NFE_dll
                     string domainAndPort = "";
                     if (portProxy != "")
                     {
-                        domainAndPort = domainProxy + ";" + portProxy;
+                        domainAndPort = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         domainAndPort = domainProxy;
                     }
 
-                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, domainAndPort);
+                    proxySection.Address = new System.Uri("http://" + domainAndPort);
+                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object requestState = requestType.InvokeMember("ClientCertificates",
@@ -827,14 +831,15 @@ namespace NFE_dll
                     string domainAndPort = "";
                     if (portProxy != "")
                     {
-                        domainAndPort = domainProxy + ";" + portProxy;
+                        domainAndPort = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         domainAndPort = domainProxy;
                     }
 
-                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, domainAndPort);
+                    proxySection.Address = new System.Uri("http://" + domainAndPort);
+                    proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 object requestState = requestType.InvokeMember("ClientCertificates",

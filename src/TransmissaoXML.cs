@@ -652,16 +652,17 @@ namespace NFE_dll
                     strdomainUpred = "";
                     if (portProxy != "")
                     {
-                        // The port is joined to the domain as "domain;port" and passed as the
-                        // credential's domain; it is not set as the proxy's address. For example,
-                        // "CORP" and "8080" become "CORP;8080".
-                        strdomainUpred = domainProxy + ";" + portProxy;
+                        // The port is joined to the domain, the proxy's host, as "domain:port",
+                        // the proxy's address. For example, "proxy.corp" and "8080" become
+                        // "proxy.corp:8080".
+                        strdomainUpred = domainProxy + ":" + portProxy;
                     }
                     else
                     {
                         strdomainUpred = domainProxy;
                     }
-                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy, strdomainUpred);
+                    myProxy.Address = new System.Uri("http://" + strdomainUpred);
+                    myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
                 // Adicionar o certificado selecionado a coleção de certificados do objeto

@@ -2,7 +2,10 @@
 // (stubs/SefazStandIn) that the fixture starts on the port of the NFE_dll.Servidor setting.
 using System;
 using System.Configuration;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Xml.Linq;
 using Xunit;
 
@@ -313,6 +316,50 @@ namespace NFE_dll.Tests
                 Assert.StartsWith("Web service não encontrado para ", msg);
             }
             Assert.Equal("Web service não encontrado para a região informada", ws.Wallmart("3", "CNPJ", "12345678000195", "<semNota/>"));
+        }
+
+        // Calls the status job in an application domain whose settings send the requests to a
+        // host other than this machine's loopback, which never goes through a proxy.
+        public class ChamadaPorProxy : MarshalByRefObject
+        {
+            public bool Status(string porta, out string msg)
+            {
+                string pedido = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><xServ>STATUS</xServ></consStatServ>";
+                return new TransmissaoXML().NFeStatusServico(false, "3.10", "3.10", "SP", 2, Titular, pedido, out msg, "usuario", "senha", "127.0.0.1", porta);
+            }
+        }
+
+        // The domain and port given for the proxy are its address: the request goes there.
+        [Fact]
+        public void NFeStatusServicoPeloProxy()
+        {
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            var pedido = proxy.AcceptTcpClientAsync().ContinueWith(conexao =>
+            {
+                using (TcpClient cliente = conexao.Result)
+                {
+                    string linha = new StreamReader(cliente.GetStream()).ReadLine();
+                    byte[] resposta = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    cliente.GetStream().Write(resposta, 0, resposta.Length);
+                    return linha;
+                }
+            });
+            string config = Path.Combine(Path.GetTempPath(), "NFE_dll.Tests.proxy.config");
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"NFE_dll.Servidor\" value=\"http://sefaz.invalid\" /></appSettings></configuration>");
+            AppDomain dominio = AppDomain.CreateDomain("proxy", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                ChamadaPorProxy chamada = (ChamadaPorProxy)dominio.CreateInstanceAndUnwrap(typeof(ChamadaPorProxy).Assembly.FullName, typeof(ChamadaPorProxy).FullName);
+                Assert.False(chamada.Status(((IPEndPoint)proxy.LocalEndpoint).Port.ToString(), out msg));
+                Assert.True(pedido.Wait(5000), msg);
+                Assert.StartsWith("POST http://sefaz.invalid/", pedido.Result);
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+                proxy.Stop();
+            }
         }
 
         [Fact]
