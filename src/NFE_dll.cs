@@ -119,46 +119,60 @@ namespace NFE_dll
             if (isExisteXml && isExisteXsd)
             {
 
-                XmlSchemaSet schemas = new XmlSchemaSet();
-                // Add throws if the schema file's targetNamespace differs from this namespace.
-                schemas.Add("http://www.portalfiscal.inf.br/nfe", cRotaArqSchema);
+                XmlReader xr = null;
+                try
+                {
+                    XmlSchemaSet schemas = new XmlSchemaSet();
+                    // Add throws if the schema file's targetNamespace differs from this namespace.
+                    schemas.Add("http://www.portalfiscal.inf.br/nfe", cRotaArqSchema);
                 
 
-                XmlReaderSettings xSettings = new XmlReaderSettings();
-                xSettings.ValidationType = ValidationType.Schema;
-                xSettings.Schemas = schemas;
+                    XmlReaderSettings xSettings = new XmlReaderSettings();
+                    xSettings.ValidationType = ValidationType.Schema;
+                    xSettings.Schemas = schemas;
 
-                xSettings.ValidationEventHandler += new ValidationEventHandler(reader_ValidationEventHandler);
-                // The text is encoded with the machine's default code page before it is parsed.
-                MemoryStream ms = new MemoryStream(System.Text.Encoding.Default.GetBytes(pArqXML));
+                    xSettings.ValidationEventHandler += new ValidationEventHandler(reader_ValidationEventHandler);
+                    // The text is read as it is, whatever encoding its declaration names.
+                    StringReader ms = new StringReader(pArqXML);
 
-                XmlReader xr = XmlReader.Create(ms, xSettings);
+                    xr = XmlReader.Create(ms, xSettings);
 
 
-                // These fields are static and shared by every instance, so they are reset before
-                // each run.
-                cErro = "";
-                qErro = 0;
-                // Reading to the end fires the handler once per schema violation. XML that is not
-                // well-formed throws from Read instead.
-                while (xr.Read())
-                {
+                    // These fields are static and shared by every instance, so they are reset before
+                    // each run.
+                    cErro = "";
+                    qErro = 0;
+                    // Reading to the end fires the handler once per schema violation. XML that is not
+                    // well-formed throws from Read instead, as a schema that cannot be loaded does
+                    // from Add; the catch below reports either.
+                    while (xr.Read())
+                    {
+                    }
+                    xr.Close();
+
+                    xRetornoInt = 0;
+                    xRetornoString = "";
+                    if (cErro != "")
+                    {
+                        xRetornoInt = 1;
+                        // For example, two errors give "Quantidade de Erros: 2", a blank line, then
+                        // one "Linha/Coluna/Erro" line per error.
+                        xRetornoString = xRetornoString + "Quantidade de Erros: " + Convert.ToString(qErro) + "\r\n\r\n";
+                        xRetornoString = xRetornoString + cErro;
+                    }
+                    else
+                    {
+                        xRetorno = true;
+                    }
                 }
-                xr.Close();
-
-                xRetornoInt = 0;
-                xRetornoString = "";
-                if (cErro != "")
+                catch (Exception ex)
                 {
-                    xRetornoInt = 1;
-                    // For example, two errors give "Quantidade de Erros: 2", a blank line, then
-                    // one "Linha/Coluna/Erro" line per error.
-                    xRetornoString = xRetornoString + "Quantidade de Erros: " + Convert.ToString(qErro) + "\r\n\r\n";
-                    xRetornoString = xRetornoString + cErro;
-                }
-                else
-                {
-                    xRetorno = true;
+                    if (xr != null)
+                    {
+                        xr.Close();
+                    }
+                    xRetornoInt = 4;
+                    xRetornoString = ex.Message;
                 }
       
             }
@@ -179,7 +193,7 @@ namespace NFE_dll
 
             }
 
-            // Codes 1 to 3 only decide whether a message is returned to the caller.
+            // Codes 1 to 4 only decide whether a message is returned to the caller.
             if (xRetornoInt != 0)
             {
                 

@@ -40,5 +40,28 @@ namespace NFE_dll.Tests
             Assert.False(new ValidarXML().ValidaXML(xml, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados", schema), out erros));
             Assert.Equal(mensagem, erros);
         }
+
+        // The text is validated as it is given, whatever encoding its declaration names.
+        [Fact]
+        public void ValidaXMLLeOTextoComAcentos()
+        {
+            string erros;
+            Assert.False(new ValidarXML().ValidaXML("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + Pedido("Produção", "35"), Schema, out erros));
+            Assert.Contains("'Produção'", erros);
+        }
+
+        // XML that is not well-formed, or a schema that cannot be loaded, gives false and the reason.
+        [Fact]
+        public void ValidaXMLMalFormadoOuSchemaInvalido()
+        {
+            string erros;
+            Assert.False(new ValidarXML().ValidaXML("<consStatServ>", Schema, out erros));
+            Assert.NotEqual("", erros);
+
+            string invalido = Path.GetTempFileName();
+            File.WriteAllText(invalido, "<naoSchema/>");
+            Assert.False(new ValidarXML().ValidaXML(Pedido("2", "35"), invalido, out erros));
+            Assert.NotEqual("", erros);
+        }
     }
 }
