@@ -201,9 +201,8 @@ namespace NFE_dll
                          }
                          if (verSchema == "2.00" || verSchema == "3.10")
                          {
-                             // In production, PR shares one proxy for 2.00 and 3.10, yet 3.10
-                             // still gets the unsuffixed operation name chosen below. That name
-                             // must exist on this class.
+                             // In production, PR shares one proxy for 2.00 and 3.10, and both
+                             // call its operation with the "2" suffix, chosen below.
                              osw = new wsStatusServicoProdPR_2.NfeStatusServico2();
                              osw_cabec = new wsStatusServicoProdPR_2.nfeCabecMsg();
                          }
@@ -683,11 +682,11 @@ namespace NFE_dll
 
                      string msgOperacao = "";
 
-                     // PR and BA at 3.10 use proxies whose operation is named without the trailing
-                     // "2", so the method name must match the class chosen above. If a state's
-                     // 3.10 proxy changes, this test must change with it or InvokeMember will not
-                     // find the method.
-                     if ((verSchema == "3.10" && siglaUF == "PR") || (verSchema == "3.10" && siglaUF == "BA"))
+                     // PR at 3.10 in homologation and BA at 3.10 use proxies whose operation is
+                     // named without the trailing "2", so the method name must match the class
+                     // chosen above. If a state's 3.10 proxy changes, this test must change with it
+                     // or InvokeMember will not find the method.
+                     if ((verSchema == "3.10" && siglaUF == "PR" && TipoAmb == 2) || (verSchema == "3.10" && siglaUF == "BA"))
                      {
                          msgOperacao = "nfeStatusServicoNF";
                      }
