@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Xunit;
 
@@ -331,7 +332,7 @@ namespace NFE_dll.Tests
 
         // The domain and port given for the proxy are its address: the request goes there.
         [Fact]
-        public void NFeStatusServicoPeloProxy()
+        public async Task NFeStatusServicoPeloProxy()
         {
             TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
             proxy.Start();
@@ -352,8 +353,8 @@ namespace NFE_dll.Tests
             {
                 ChamadaPorProxy chamada = (ChamadaPorProxy)dominio.CreateInstanceAndUnwrap(typeof(ChamadaPorProxy).Assembly.FullName, typeof(ChamadaPorProxy).FullName);
                 Assert.False(chamada.Status(((IPEndPoint)proxy.LocalEndpoint).Port.ToString(), out msg));
-                Assert.True(pedido.Wait(5000), msg);
-                Assert.StartsWith("POST http://sefaz.invalid/", pedido.Result);
+                Assert.Same(pedido, await Task.WhenAny(pedido, Task.Delay(5000)));
+                Assert.StartsWith("POST http://sefaz.invalid/", await pedido);
             }
             finally
             {
