@@ -718,7 +718,8 @@ namespace NFE_dll
 
         /// <summary>
         /// Uploads invoice XML to the service chosen by wsRegiao: "1" or "2". The return value is
-        /// either the reply code followed by the key, or the exception text.
+        /// either the reply code followed by the key, the exception text, or a message when
+        /// wsRegiao names no service.
         /// </summary>
         public string Wallmart(string wsRegiao, string tpCodUsuario, string CodUsuario, string xmlNFe)
         {

@@ -14,7 +14,8 @@ namespace NFE_dll
       /// <summary>
       /// The method is exposed to COM through the AutoDual and ProgId attributes on the class in
       /// TransmissaoXML.cs. It returns true after a call completes, or after the "1.00" path,
-      /// which does nothing, and false when no certificate is found or the service call throws.
+      /// which does nothing, and false when no client matches the state, version and environment,
+      /// no certificate is found or the service call throws.
       /// MsgRetWS holds the reply XML or the error text. TipoAmb selects production (1) or
       /// homologation (2).
       /// </summary>
