@@ -25,6 +25,7 @@ namespace NFE_dll.Tests
         const string Titular = "CN=EMPRESA TESTE LTDA:12345678000195, O=ICP-Brasil, C=BR";
         const string NFe = "xmlns=\"http://www.portalfiscal.inf.br/nfe\"";
         const string MDFe = "xmlns=\"http://www.portalfiscal.inf.br/mdfe\"";
+        const string PedidoStatus = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><xServ>STATUS</xServ></consStatServ>";
 
         readonly TransmissaoXML ws = new TransmissaoXML();
         string msg;
@@ -80,8 +81,7 @@ namespace NFE_dll.Tests
         [InlineData("PR", "41")]
         public void NFeStatusServico(string uf, string cUF)
         {
-            string pedido = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><xServ>STATUS</xServ></consStatServ>";
-            Assert.True(ws.NFeStatusServico(false, "3.10", "3.10", uf, 2, Titular, pedido, out msg, "", "", "", ""), msg);
+            Assert.True(ws.NFeStatusServico(false, "3.10", "3.10", uf, 2, Titular, PedidoStatus, out msg, "", "", "", ""), msg);
             Assert.Equal("107", Campo(msg, "cStat"));
             Assert.Equal(cUF, Campo(msg, "cUF"));
         }
@@ -325,8 +325,7 @@ namespace NFE_dll.Tests
         {
             public bool Status(string porta, out string msg)
             {
-                string pedido = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><xServ>STATUS</xServ></consStatServ>";
-                return new TransmissaoXML().NFeStatusServico(false, "3.10", "3.10", "SP", 2, Titular, pedido, out msg, "usuario", "senha", "127.0.0.1", porta);
+                return new TransmissaoXML().NFeStatusServico(false, "3.10", "3.10", "SP", 2, Titular, PedidoStatus, out msg, "usuario", "senha", "127.0.0.1", porta);
             }
         }
 
