@@ -12,17 +12,17 @@ namespace NFE_dll
         /// Parametro para retornar a mensagem retornada pelo WebService
         /// acrescido pela mensagem de tratamento para eventuais erros
         /// </summary>
-        private string pd;
+        private string _MsgRetWS;
 
         public string MsgRetWS
         {
             get
             {
-                return pd;
+                return _MsgRetWS;
             }
             private set
             {
-                pd = value;
+                _MsgRetWS = value;
             }
         }
 
