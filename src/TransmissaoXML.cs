@@ -219,7 +219,7 @@ namespace NFE_dll
             siglaUF = tratarUF(siglaUF);
             // Contingency overrides the state mapping entirely. When isSCAN is true, every state
             // goes to the "SCAN" branch regardless of what tratarUF returned.
-            if (isSCAN is true)
+            if (isSCAN)
             {
                 siglaUF = "SCAN";
             }
@@ -236,160 +236,160 @@ namespace NFE_dll
                     switch (siglaUF)
                     {
                         case "AM":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdAM.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdAM_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdAM_2.nfeCabecMsg();
                             }
                             break;
                         case "BA":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdBA.NfeConsulta();
                             }
-                            if ((verSchema ?? "") == "2.00")
+                            if (verSchema == "2.00")
                             {
                                 objUniversal = new wsConsultaProdBA_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdBA_2.nfeCabecMsg();
                             }
-                            if ((verSchema ?? "") == "3.10")
+                            if (verSchema == "3.10")
                             {
                                 objUniversal = new wsConsultaProdBA_3.NfeConsulta();
                                 objCabec = new wsConsultaProdBA_3.nfeCabecMsg();
                             }
                             break;
                         case "CE":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdCE.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdCE_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdCE_2.nfeCabecMsg();
                             }
                             break;
                         case "GO":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdGO.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdGO_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdGO_2.nfeCabecMsg();
                             }
                             break;
                         case "MG":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdMG.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdMG_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdMG_2.nfeCabecMsg();
                             }
                             break;
                         case "MS":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdMS.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdMS_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdMS_2.nfeCabecMsg();
                             }
                             break;
                         case "MT":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdMT.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdMT_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdMT_2.nfeCabecMsg();
                             }
                             break;
                         case "PE":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdPE.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdPE_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdPE_2.nfeCabecMsg();
                             }
                             break;
                         case "PR":
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdPR_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdPR_2.nfeCabecMsg();
                             }
                             break;
                         case "RS":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdRS.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdRS_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SP":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdSP.NfeConsulta();
                             }
-                            if ((verSchema ?? "") == "2.00")
+                            if (verSchema == "2.00")
                             {
                                 objUniversal = new wsConsultaProdSP_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdSP_2.nfeCabecMsg();
                             }
-                            if ((verSchema ?? "") == "3.10")
+                            if (verSchema == "3.10")
                             {
                                 objUniversal = new wsConsultaProdSP_3.NfeConsulta2();
                                 objCabec = new wsConsultaProdSP_3.nfeCabecMsg();
                             }
                             break;
                         case "SVRS":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdSVRS.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdSVRS_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdSVRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SVAN":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdSV.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdSVAN_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdSVAN_2.nfeCabecMsg();
                             }
                             break;
                         case "SCAN":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaProdSCAN.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdSCAN_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdSCAN_2.nfeCabecMsg();
@@ -399,7 +399,7 @@ namespace NFE_dll
                         // these signs directly. Neither tratarUF nor the SCAN override ever
                         // produces them.
                         case "SVCAN":
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdSVCAN.NfeConsulta2();
                                 objCabec = new wsConsultaProdSVCAN.nfeCabecMsg();
@@ -407,7 +407,7 @@ namespace NFE_dll
                             break;
                         // The SVCRS branch reuses the RS proxy classes.
                         case "SVCRS":
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaProdRS_2.NfeConsulta2();
                                 objCabec = new wsConsultaProdRS_2.nfeCabecMsg();
@@ -422,160 +422,160 @@ namespace NFE_dll
                     switch (siglaUF)
                     {
                         case "AM":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomAM.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomAM_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomAM_2.nfeCabecMsg();
                             }
                             break;
                         case "BA":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomBA.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomBA_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomBA_2.nfeCabecMsg();
                             }
                             break;
                         case "CE":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomCE.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomCE_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomCE_2.nfeCabecMsg();
                             }
                             break;
                         case "GO":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomGO.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomGO_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomGO_2.nfeCabecMsg();
                             }
                             break;
                         case "MG":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomMG.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomMG_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomMG_2.nfeCabecMsg();
                             }
                             break;
                         case "MS":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomMS.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomMS_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomMS_2.nfeCabecMsg();
                             }
                             break;
                         case "MT":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomMT.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomMT_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomMT_2.nfeCabecMsg();
                             }
                             break;
                         case "PE":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomPE.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomPE_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomPE_2.nfeCabecMsg();
                             }
                             break;
                         case "PR":
-                            if ((verSchema ?? "") == "2.00")
+                            if (verSchema == "2.00")
                             {
                                 objUniversal = new wsConsultaHomPR_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomPR_2.nfeCabecMsg();
                             }
-                            if ((verSchema ?? "") == "3.10")
+                            if (verSchema == "3.10")
                             {
                                 objUniversal = new wsConsultaHomPR_3.NfeConsulta3();
                                 objCabec = new wsConsultaHomPR_3.nfeCabecMsg();
                             }
                             break;
                         case "RS":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomRS.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomRS_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SP":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomSP.NfeConsulta();
                             }
-                            if ((verSchema ?? "") == "2.00")
+                            if (verSchema == "2.00")
                             {
                                 objUniversal = new wsConsultaHomSP_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomSP_2.nfeCabecMsg();
                             }
-                            if ((verSchema ?? "") == "3.10")
+                            if (verSchema == "3.10")
                             {
                                 objUniversal = new wsConsultaHomSP_3.NfeConsulta2();
                                 objCabec = new wsConsultaHomSP_3.nfeCabecMsg();
                             }
                             break;
                         case "SVRS":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomSVRS.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomSVRS_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomSVRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SVAN":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomSV.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomSVAN_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomSVAN_2.nfeCabecMsg();
                             }
                             break;
                         case "SCAN":
-                            if ((verSchema ?? "") == "1.00")
+                            if (verSchema == "1.00")
                             {
                                 objUniversal = new wsConsultaHomSCAN.NfeConsulta();
                             }
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomSCAN1.NfeConsulta2();
                                 objCabec = new wsConsultaHomSCAN1.nfeCabecMsg();
@@ -584,14 +584,14 @@ namespace NFE_dll
                         // In the test environment, the SVCAN branch builds the wsConsultaHomSVCRS
                         // proxy.
                         case "SVCAN":
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomSVCRS.NfeConsulta2();
                                 objCabec = new wsConsultaHomSVCRS.nfeCabecMsg();
                             }
                             break;
                         case "SVCRS":
-                            if (((verSchema ?? "") == "2.00") || ((verSchema ?? "") == "3.10"))
+                            if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objUniversal = new wsConsultaHomRS_2.NfeConsulta2();
                                 objCabec = new wsConsultaHomRS_2.nfeCabecMsg();
@@ -683,10 +683,10 @@ namespace NFE_dll
 
 
                     // NFE - Modelo 2
-                    if ((verSchema ?? "") == "2.00" | (verSchema ?? "") == "3.10")
+                    if (verSchema == "2.00" | verSchema == "3.10")
                     {
                         // Informar qual o tipo de Objeto no Cabeçalho que sera utilizado, pela UF selecionada acima
-                        if ((verCabec ?? "") != "2.00" & (verCabec ?? "") != "2.01" & (verCabec ?? "") != "3.10")
+                        if (verCabec != "2.00" & verCabec != "2.01" & verCabec != "3.10")
                         {
                             verCabec = "2.00";
                         }
