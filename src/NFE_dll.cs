@@ -47,7 +47,7 @@ namespace NFE_dll
                 _oCertificado = certificado;
                 // Subject is the distinguished name that BuscaValidade matches, so this string can
                 // be passed to it unchanged.
-                vResultadoString = certificado.Subject.ToString();
+                vResultadoString = certificado.Subject;
                 ResultadoBool = true;
             }
             return ResultadoBool;

@@ -397,7 +397,7 @@ namespace NFE_dll
                                                                                                 null, objWSObject, new object[] { doc });
                         // The service's reply node is returned as its raw outer XML, and the
                         // caller parses it.
-                        MsgRetWS = (System.Convert.ToString(objReturn.OuterXml));
+                        MsgRetWS = objReturn.OuterXml;
                     }
 
                     return true;
@@ -522,7 +522,7 @@ namespace NFE_dll
 
                     objReturn = (XmlNode)requestType.InvokeMember("sceConsultaDPEC", BindingFlags.InvokeMethod,
                                                                                             null, objWSObject, new object[] { doc });
-                    MsgRetWS = (System.Convert.ToString(objReturn.OuterXml));
+                    MsgRetWS = objReturn.OuterXml;
 
                     return true;
                 }
@@ -639,7 +639,7 @@ namespace NFE_dll
 
                     objReturn = (XmlNode)requestType.InvokeMember("sceRecepcaoDPEC", BindingFlags.InvokeMethod,
                                                                                             null, objWSObject, new object[] { doc });
-                    MsgRetWS = (System.Convert.ToString(objReturn.OuterXml));
+                    MsgRetWS = objReturn.OuterXml;
 
                     return true;
                 }
@@ -757,7 +757,7 @@ namespace NFE_dll
                     // mdfeRecepcaoLote taking an XmlNode.
                     objReturn = (XmlNode)requestType.InvokeMember("mdfeRecepcaoLote", BindingFlags.InvokeMethod,
                                                                                             null, objWSObject, new object[] { doc });
-                    MsgRetWS = (System.Convert.ToString(objReturn.OuterXml));
+                    MsgRetWS = objReturn.OuterXml;
 
                     return true;
                 }
@@ -875,7 +875,7 @@ namespace NFE_dll
                     // XmlNode. Any failure lands in MsgRetWS as exception text.
                     objReturn = (XmlNode)requestType.InvokeMember("mdfeRetRecepcao", BindingFlags.InvokeMethod,
                                                                                             null, objWSObject, new object[] { doc });
-                    MsgRetWS = (System.Convert.ToString(objReturn.OuterXml));
+                    MsgRetWS = objReturn.OuterXml;
 
                     return true;
                 }

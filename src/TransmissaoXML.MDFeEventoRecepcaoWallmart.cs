@@ -56,8 +56,8 @@ namespace NFE_dll
             // distinguished name matches is the one used for the TLS client authentication.
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection storecollection = (X509Certificate2Collection)store.Certificates;
-            X509Certificate2Collection collection = (X509Certificate2Collection)storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
+            X509Certificate2Collection storecollection = store.Certificates;
+            X509Certificate2Collection collection = storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
             // When no certificate matches, the method returns before building any client call.
             // Callers receive this fixed message instead of an exception.
             if (collection.Count == 0)
@@ -128,7 +128,7 @@ namespace NFE_dll
                     // mdfeConsultaMDF and mdfeStatusServicoMDF in the methods below.
                     XmlNode myXmlResult = (XmlNode)myObjType.InvokeMember("mdfeRecepcaoEvento", BindingFlags.InvokeMethod, null, objWS, args);
 
-                    MsgRetWS = Convert.ToString(myXmlResult.OuterXml);
+                    MsgRetWS = myXmlResult.OuterXml;
                     return true;
                 }
                 catch (Exception ex)
@@ -182,8 +182,8 @@ namespace NFE_dll
             X509Certificate2 cert = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection storecollection = (X509Certificate2Collection)store.Certificates;
-            X509Certificate2Collection collection = (X509Certificate2Collection)storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
+            X509Certificate2Collection storecollection = store.Certificates;
+            X509Certificate2Collection collection = storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
             if (collection.Count == 0)
             {
                 MsgRetWS = "Problemas no certificado digital";
@@ -235,7 +235,7 @@ namespace NFE_dll
                     // Uses the consultation operation name of the generated client.
                     XmlNode myXmlResult = (XmlNode)myObjType.InvokeMember("mdfeConsultaMDF", BindingFlags.InvokeMethod, null, objWS, args);
 
-                    MsgRetWS = Convert.ToString(myXmlResult.OuterXml);
+                    MsgRetWS = myXmlResult.OuterXml;
                     return true;
                 }
                 catch (Exception ex)
@@ -285,8 +285,8 @@ namespace NFE_dll
             X509Certificate2 cert = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection storecollection = (X509Certificate2Collection)store.Certificates;
-            X509Certificate2Collection collection = (X509Certificate2Collection)storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
+            X509Certificate2Collection storecollection = store.Certificates;
+            X509Certificate2Collection collection = storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
             if (collection.Count == 0)
             {
                 MsgRetWS = "Problemas no certificado digital";
@@ -338,7 +338,7 @@ namespace NFE_dll
                     // Uses the status operation name of the generated client.
                     XmlNode myXmlResult = (XmlNode)myObjType.InvokeMember("mdfeStatusServicoMDF", BindingFlags.InvokeMethod, null, objWS, args);
 
-                    MsgRetWS = Convert.ToString(myXmlResult.OuterXml);
+                    MsgRetWS = myXmlResult.OuterXml;
 
                     return true;
                 }
@@ -647,8 +647,8 @@ namespace NFE_dll
             X509Certificate2 cert = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection storecollection = (X509Certificate2Collection)store.Certificates;
-            X509Certificate2Collection collection = (X509Certificate2Collection)storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
+            X509Certificate2Collection storecollection = store.Certificates;
+            X509Certificate2Collection collection = storecollection.Find(X509FindType.FindBySubjectDistinguishedName, titular, false);
             if (collection.Count == 0)
             {
                 MsgRetWS = "Problemas no certificado digital";
@@ -705,7 +705,7 @@ namespace NFE_dll
 
                     XmlNode myXmlResult = (XmlNode)myObjType.InvokeMember("nfeRecepcaoEvento", BindingFlags.InvokeMethod, null, objWS, args);
 
-                    MsgRetWS = Convert.ToString(myXmlResult.OuterXml);
+                    MsgRetWS = myXmlResult.OuterXml;
                     return true;
                 }
                 catch (Exception ex)

@@ -533,7 +533,7 @@ namespace NFE_dll
                         // The cast assumes the generated operation returns an XmlNode; any other
                         // return type throws and is reported through the catch block.
                         node2 = (System.Xml.XmlNode)retMsg;
-                        MsgRetWS = Convert.ToString(node2.OuterXml);
+                        MsgRetWS = node2.OuterXml;
                     }
                 }
 

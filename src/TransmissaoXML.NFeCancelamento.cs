@@ -651,7 +651,7 @@ namespace NFE_dll
                         // The reply is returned as raw XML text. A rejection by the authority
                         // still arrives here as XML and is reported with true. Only transport,
                         // SOAP or reflection failures return false.
-                        MsgRetWS = Convert.ToString(xmlret.OuterXml);
+                        MsgRetWS = xmlret.OuterXml;
                     }
 
                     return true;

@@ -513,7 +513,7 @@ namespace NFE_dll
                     // The request is passed as an XmlDocument, and the service returns an XmlNode
                     // whose outer XML becomes the reply text.
                     XmlNode retornoWS = (XmlNode)type.InvokeMember(nfeInutilNF, BindingFlags.InvokeMethod, null, objWsNFe, new object[] { xmldoc });
-                    MsgRetWS = System.Convert.ToString(retornoWS.OuterXml);
+                    MsgRetWS = retornoWS.OuterXml;
                 }
                 // True means the call completed without an exception, not that the authority
                 // accepted the request. Acceptance must be read from the returned XML.

@@ -501,7 +501,7 @@ namespace NFE_dll
             }
             else
             {
-                cert = ((X509Certificate)(selecao[0]));
+                cert = selecao[0];
 
                 // The proxy object is always created, but it is only applied later if credentials
                 // were set below.
@@ -618,7 +618,7 @@ namespace NFE_dll
                         System.Reflection.BindingFlags.InvokeMethod,
                         null, webservice, new Object[] { oDadosXml });
 
-                        MsgRetWS = System.Convert.ToString(ret.OuterXml);
+                        MsgRetWS = ret.OuterXml;
                     }
 
                     // For schema 1.00 the client is created and the certificate attached, but

@@ -418,7 +418,7 @@ namespace NFE_dll
 			// The match is on the full subject distinguished name. validOnly is false, so expired
 			// or untrusted certificates still match. When several certificates match, the first
 			// one is used.
-			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = (System.Security.Cryptography.X509Certificates.X509Certificate2Collection)_collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
+			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
 
 
 			if (_collection1.Count == 0)
@@ -428,7 +428,7 @@ namespace NFE_dll
 			}
 			else
 			{
-				_certTemp = (System.Security.Cryptography.X509Certificates.X509Certificate)_collection1[0];
+				_certTemp = _collection1[0];
 				System.Net.WebProxy _webProxy = new System.Net.WebProxy();
 
 				// The single & evaluates all three comparisons. Credentials are attached only when
@@ -590,7 +590,7 @@ namespace NFE_dll
 							// XmlNode back. A null reply throws on OuterXml and is returned as
 							// false.
 							_wsNode = (XmlNode)_wstype.InvokeMember(_metodo, BindingFlags.InvokeMethod, null, usrautHom, new object[] { _wsdoc });
-							MsgRetWS = Convert.ToString(_wsNode.OuterXml);
+							MsgRetWS = _wsNode.OuterXml;
 						}
 					}
 
@@ -741,7 +741,7 @@ namespace NFE_dll
 			_store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.OpenExistingOnly);
 			_collection = _store.Certificates;
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = (System.Security.Cryptography.X509Certificates.X509Certificate2Collection)_collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
+			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
 
 
 			if (_collection1.Count == 0)
@@ -751,7 +751,7 @@ namespace NFE_dll
 			}
 			else
 			{
-				_certTemp = (System.Security.Cryptography.X509Certificates.X509Certificate)_collection1[0];
+				_certTemp = _collection1[0];
 				System.Net.WebProxy _webProxy = new System.Net.WebProxy();
 
 				// These are the same proxy rules as the batch result query: all three values must
@@ -803,7 +803,7 @@ namespace NFE_dll
 
 					// The operation name nfeDownloadNF must exist on every client selected above.
 					_wsNode = (XmlNode)_wstype.InvokeMember("nfeDownloadNF", BindingFlags.InvokeMethod, null, dwnHom, new object[] { _wsdoc });
-					MsgRetWS = Convert.ToString(_wsNode.OuterXml);
+					MsgRetWS = _wsNode.OuterXml;
 
 					return true;
 
@@ -926,7 +926,7 @@ namespace NFE_dll
 			_store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.OpenExistingOnly);
 			_collection = _store.Certificates;
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = (System.Security.Cryptography.X509Certificates.X509Certificate2Collection)_collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
+			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
 
 
 			if (_collection1.Count == 0)
@@ -936,7 +936,7 @@ namespace NFE_dll
 			}
 			else
 			{
-				_certTemp = (System.Security.Cryptography.X509Certificates.X509Certificate)_collection1[0];
+				_certTemp = _collection1[0];
 				System.Net.WebProxy _webProxy = new System.Net.WebProxy();
 
 				if (userProxy != "" & passProxy != "" & domainProxy != "")
@@ -985,7 +985,7 @@ namespace NFE_dll
 					// The operation is nfeConsultaNFDest. Its reply XML is returned as is, and any
 					// failure is returned as false with the exception text.
 					_wsNode = (XmlNode)_wstype.InvokeMember("nfeConsultaNFDest", BindingFlags.InvokeMethod, null, dwnHom, new object[] { _wsdoc });
-					MsgRetWS = Convert.ToString(_wsNode.OuterXml);
+					MsgRetWS = _wsNode.OuterXml;
 
 					return true;
 

@@ -547,7 +547,7 @@ namespace NFE_dll
                         oRetorno = (XmlNode)oTSC.InvokeMember(vNfeRecepcao, System.Reflection.BindingFlags.InvokeMethod, null, oWS, new Object[] { xmlNFE });
                         // The whole reply element, including its outer tag, is returned as text
                         // for the caller to parse.
-                        MsgRetWS = Convert.ToString(oRetorno.OuterXml);
+                        MsgRetWS = oRetorno.OuterXml;
 
                         break;
 

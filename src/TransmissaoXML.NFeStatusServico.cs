@@ -605,11 +605,11 @@ namespace NFE_dll
          store.Open(OpenFlags.OpenExistingOnly);
 
          //lista os certificados no store
-         X509Certificate2Collection Collection = (X509Certificate2Collection)store.Certificates;
+         X509Certificate2Collection Collection = store.Certificates;
          // The match is on the subject distinguished name, and expired certificates are included
          // because validOnly is false. When several certificates match, the first one in store
          // order is used.
-         X509Certificate2Collection fcollection = (X509Certificate2Collection)Collection.Find(X509FindType.FindBySubjectDistinguishedName, titulo, false);
+         X509Certificate2Collection fcollection = Collection.Find(X509FindType.FindBySubjectDistinguishedName, titulo, false);
 
          // On failure this is the only path that returns a fixed message. All errors raised after
          // this point are returned as the full exception text.
@@ -720,7 +720,7 @@ namespace NFE_dll
                      // the catch.
                      retorno = (XmlNode)t.InvokeMember(msgOperacao, BindingFlags.InvokeMethod, null, osw, new object[] { docDados });
 
-                     MsgRetWS = Convert.ToString(retorno.OuterXml);
+                     MsgRetWS = retorno.OuterXml;
                  }
 
                  if (verSchema == "1.00")

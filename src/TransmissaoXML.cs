@@ -742,7 +742,7 @@ namespace NFE_dll
                         // Only the outer XML of the returned node is handed back. The authority's
                         // status inside it is not interpreted here, so true means the call
                         // finished, not that the invoice is valid.
-                        MsgRetWS = System.Convert.ToString(MsgRetXMLNode.OuterXml);
+                        MsgRetWS = MsgRetXMLNode.OuterXml;
                     }
 
                     functionReturnValue = true;
