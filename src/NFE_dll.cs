@@ -64,7 +64,6 @@ namespace NFE_dll
                 cNome = NomeCertificado;
             }
 
-            X509Certificate2 certificado = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
 

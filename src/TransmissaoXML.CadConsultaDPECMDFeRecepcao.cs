@@ -293,7 +293,6 @@ namespace NFE_dll
                 titularCertificado = TitularCert;
             }
 
-            X509Certificate2 certificate = new X509Certificate2();
             // The certificate is taken from the current user's personal store. OpenExistingOnly
             // makes Open throw rather than create the store when it is missing, and that call sits
             // outside the try.
@@ -452,7 +451,6 @@ namespace NFE_dll
             }
 
             X509Certificate certificateSection = new X509Certificate();
-            X509Certificate2 certificate = new X509Certificate2();
             // This is the same certificate rule as in the other methods: an exact subject-name
             // match in the current user's personal store, with the first match used.
             X509Store storeCollection = new X509Store(StoreName.My, StoreLocation.CurrentUser);
@@ -576,7 +574,6 @@ namespace NFE_dll
             }
 
             X509Certificate certificateSection = new X509Certificate();
-            X509Certificate2 certificate = new X509Certificate2();
             X509Store storeCollection = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             storeCollection.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection certificateCollection = storeCollection.Certificates;
@@ -692,7 +689,6 @@ namespace NFE_dll
             }
 
             X509Certificate certificateSection = new X509Certificate();
-            X509Certificate2 certificate = new X509Certificate2();
             X509Store storeCollection = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             storeCollection.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection certificateCollection = storeCollection.Certificates;
@@ -810,7 +806,6 @@ namespace NFE_dll
             }
 
             X509Certificate certificateSection = new X509Certificate();
-            X509Certificate2 certificate = new X509Certificate2();
             X509Store storeCollection = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             storeCollection.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection certificateCollection = storeCollection.Certificates;

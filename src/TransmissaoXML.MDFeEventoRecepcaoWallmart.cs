@@ -51,7 +51,6 @@ namespace NFE_dll
             }
 
             //Procura o certificado digital A1 ou A3
-            X509Certificate2 cert = new X509Certificate2();
             // Searches the current user's personal store. The first certificate whose subject
             // distinguished name matches is the one used for the TLS client authentication.
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
@@ -179,7 +178,6 @@ namespace NFE_dll
             }
 
             //Procura o certificado digital A1 ou A3
-            X509Certificate2 cert = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection storecollection = store.Certificates;
@@ -282,7 +280,6 @@ namespace NFE_dll
             }
 
             //Procura o certificado digital A1 ou A3
-            X509Certificate2 cert = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection storecollection = store.Certificates;
@@ -644,7 +641,6 @@ namespace NFE_dll
             }
 
             //Procura o certificado digital A1 ou A3
-            X509Certificate2 cert = new X509Certificate2();
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection storecollection = store.Certificates;

@@ -28,7 +28,6 @@ namespace NFE_dll
         {
             MsgRetWS = "";
 
-            Object cabecMSg = null;
             Object nfeCabecMsg = null;
             Object servico = null;
 
@@ -319,7 +318,6 @@ namespace NFE_dll
             //-----------------------------------------
             // Aponta para o certificado
             //-----------------------------------------
-            System.Security.Cryptography.X509Certificates.X509Certificate2 MyCert = new System.Security.Cryptography.X509Certificates.X509Certificate2();
             // Searches the current user's personal store. OpenExistingOnly makes Open fail instead
             // of creating a missing store.
             System.Security.Cryptography.X509Certificates.X509Store x509 = new System.Security.Cryptography.X509Certificates.X509Store("MY", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
@@ -397,20 +395,19 @@ namespace NFE_dll
                         metodoWS = "nfeAutorizacaoLoteAsync";
                     }
 
-                    Type _cabecMSg;
-                    cabecMSg = nfeCabecMsg;
-                    _cabecMSg = cabecMSg.GetType();
+                    Type _nfeCabecMsg;
+                    _nfeCabecMsg = nfeCabecMsg.GetType();
 
                     // cUF and versaoDados are set on the header object before it is assigned to
                     // nfeCabecMsgValue below.
-                    _cabecMSg.InvokeMember("cUF",
+                    _nfeCabecMsg.InvokeMember("cUF",
                                 System.Reflection.BindingFlags.SetProperty,
-                                        null, cabecMSg, new object[] { cUF(siglaUF) },
+                                        null, nfeCabecMsg, new object[] { cUF(siglaUF) },
                                             null, null, null);
 
-                    _cabecMSg.InvokeMember("versaoDados",
+                    _nfeCabecMsg.InvokeMember("versaoDados",
                         System.Reflection.BindingFlags.SetProperty,
-                                null, cabecMSg, new object[] { verCabec },
+                                null, nfeCabecMsg, new object[] { verCabec },
                                     null, null, null);
 
                     // Carrega a mensagem com os dados
@@ -434,7 +431,7 @@ namespace NFE_dll
                               System.Reflection.BindingFlags.SetProperty,
                                         null,
                                             servico,
-                                            new[] { cabecMSg }, null, null, null);
+                                            new[] { nfeCabecMsg }, null, null, null);
 
                     //Minas Gerais
                     if ((l_siglaUF == "MG") & (verSchema == "3.10"))
@@ -457,14 +454,12 @@ namespace NFE_dll
                             // Carrega a mensagem com os dados
                             System.Xml.XmlDocument docMsg2 = new System.Xml.XmlDocument();
                             docMsg2.LoadXml(MsgDados);
-                            System.Xml.XmlNode node11 = docMsg2.DocumentElement;
 
                             // The array first holds the whole document, then its only entry is
                             // replaced by the root element, so the payload is sent without the
                             // document node.
                             xmlMsg.Any = new System.Xml.XmlNode[] { docMsg2 };
-                            xmlMsg.Any[0] = node11;
-                            string test = xmlMsg.Any[0].OuterXml;
+                            xmlMsg.Any[0] = docMsg2.DocumentElement;
 
                             object[] result = ws.NfeAutorizacaoLote(xmlMsg);
 
@@ -472,7 +467,6 @@ namespace NFE_dll
                             // so that MsgRetWS holds its XML form.
                             var serializer = new System.Xml.Serialization.XmlSerializer(result.GetType());
                             var sb = new System.IO.StringWriter();
-                            var wr = System.Xml.XmlWriter.Create(sb);
                             serializer.Serialize(sb, result);
 
                             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
@@ -498,13 +492,11 @@ namespace NFE_dll
                             // Carrega a mensagem com os dados
                             System.Xml.XmlDocument docMsg2 = new System.Xml.XmlDocument();
                             docMsg2.LoadXml(MsgDados);
-                            System.Xml.XmlNode node11 = docMsg2.DocumentElement;
 
                             // Same payload handling as the homologation branch: the root element
                             // replaces the document node.
                             xmlMsg.Any = new System.Xml.XmlNode[] { docMsg2 };
-                            xmlMsg.Any[0] = node11;
-                            string test = xmlMsg.Any[0].OuterXml;
+                            xmlMsg.Any[0] = docMsg2.DocumentElement;
 
                             object[] result = ws.NfeAutorizacaoLote(xmlMsg);
 
@@ -512,7 +504,6 @@ namespace NFE_dll
                             // homologation branch.
                             var serializer = new System.Xml.Serialization.XmlSerializer(result.GetType());
                             var sb = new System.IO.StringWriter();
-                            var writer = System.Xml.XmlWriter.Create(sb);
                             serializer.Serialize(sb, result);
 
                             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();

@@ -505,8 +505,6 @@ namespace NFE_dll
             }
             // Captura o certificado Digital através do TITULAR
 
-            System.Security.Cryptography.X509Certificates.X509Certificate2 x509
-                = new System.Security.Cryptography.X509Certificates.X509Certificate2();
 
             // Only the personal store of the current Windows user is searched. A process running
             // under another account sees a different store.

@@ -39,7 +39,7 @@ namespace NFE_dll
         {
             MsgRetWS = "";
             bool retorno;
-            string SchemaWSSelecionado, xPath, UrlWs, verCabecac;
+            string SchemaWSSelecionado, verCabecac;
 
             object webservice = null;
             object objCabecMsg = null;
@@ -478,8 +478,6 @@ namespace NFE_dll
                 SchemaWSSelecionado = TitularCert;
             }
 
-            X509Certificate2 oX509Cert2;
-            oX509Cert2 = new X509Certificate2();
 
             // Carregamento do certificado do Repositorio
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);

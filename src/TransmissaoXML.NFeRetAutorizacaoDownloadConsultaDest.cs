@@ -405,7 +405,6 @@ namespace NFE_dll
 				c = TitularCert;
 			}
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2 _cert = new System.Security.Cryptography.X509Certificates.X509Certificate2();
 
 			System.Security.Cryptography.X509Certificates.X509Store _store;
 			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection;
@@ -526,13 +525,11 @@ namespace NFE_dll
 								//Invocando o método do webService
 								_doc = new System.Xml.XmlDocument();
 								_doc.LoadXml(MsgDados);
-								XmlNode _node = _doc.DocumentElement;
 								// The Any array is built with the whole document and then slot 0
 								// is replaced by the root element. Only the root element is sent.
 								rautHomMG5.Any = new System.Xml.XmlNode[] { _doc };
-								rautHomMG5.Any[0] = _node;
+								rautHomMG5.Any[0] = _doc.DocumentElement;
 
-								string t = rautHomMG5.Any[0].OuterXml;
 
 
 								//Convertendo retorno
@@ -541,7 +538,6 @@ namespace NFE_dll
 								// holds XML just like the reflected path does.
 								XmlSerializer ser = new XmlSerializer(s1.GetType());
 								StringWriter textWrite = new StringWriter();
-								XmlWriter writer = XmlWriter.Create(textWrite);
 								// The serializer writes straight to the StringWriter. The
 								// XmlWriter created above is not used.
 								ser.Serialize(textWrite, s1);
@@ -563,19 +559,15 @@ namespace NFE_dll
 								//Invocando o método do webService
 								_doc = new System.Xml.XmlDocument();
 								_doc.LoadXml(MsgDados);
-								XmlNode _node = _doc.DocumentElement;
-								XmlNode _node1 = _doc.DocumentElement;
 								rautProdMG5.Any = new System.Xml.XmlNode[] { _doc };
-								rautProdMG5.Any[0] = _node;
+								rautProdMG5.Any[0] = _doc.DocumentElement;
 
-								string t = rautProdMG5.Any[0].OuterXml;
 
 
 								//Convertendo retorno
 								var s1 = usrautProdMG5.nfeRetAutorizacaoLote(rautProdMG5);
 								XmlSerializer ser = new XmlSerializer(s1.GetType());
 								StringWriter textWrite = new StringWriter();
-								XmlWriter writer = XmlWriter.Create(textWrite);
 								ser.Serialize(textWrite, s1);
 								XmlDocument doc_retdown = new XmlDocument();
 								doc_retdown.LoadXml(textWrite.ToString());
@@ -733,7 +725,6 @@ namespace NFE_dll
 				c = TitularCert;
 			}
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2 _cert = new System.Security.Cryptography.X509Certificates.X509Certificate2();
 
 			System.Security.Cryptography.X509Certificates.X509Store _store;
 			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection;
@@ -918,7 +909,6 @@ namespace NFE_dll
 				c = TitularCert;
 			}
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2 _cert = new System.Security.Cryptography.X509Certificates.X509Certificate2();
 
 			System.Security.Cryptography.X509Certificates.X509Store _store;
 			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection;

@@ -437,7 +437,6 @@ namespace NFE_dll
                 TitularNome = TitularCert;
             }
 
-            X509Certificate2 oX509Cert = new X509Certificate2();
             // The certificate is looked up in the current user's personal ("MY") store. The
             // process must run under the account that holds the certificate. OpenExistingOnly
             // keeps a missing store from being created.

@@ -597,7 +597,6 @@ namespace NFE_dll
          }
 
          // caminho do certificado digital
-         X509Certificate2 oCertificado = new X509Certificate2();
          X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
 
          // OpenExistingOnly makes Open throw if the current user's personal store does not exist.
