@@ -69,23 +69,23 @@ namespace NFE_dll
                 x509 = collection[0];
 
                 System.Net.WebProxy myProxy = new System.Net.WebProxy();
-                string userProxyDL;
+                string enderecoProxy;
                 // The credentials are built only when user, password and domain are all non-empty.
                 // The non-short-circuit & evaluates all three comparisons, which is harmless here.
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
-                    userProxyDL = "";
+                    enderecoProxy = "";
                     if (portProxy != "")
                     {
                         // The domain is the proxy's host, and the port is joined to it. For
                         // example, domain "proxy.corp" with port "8080" gives "proxy.corp:8080".
-                        userProxyDL = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        userProxyDL = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + enderecoProxy);
                     myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
@@ -192,19 +192,19 @@ namespace NFE_dll
                 x509 = collection[0];
 
                 System.Net.WebProxy myProxy = new System.Net.WebProxy();
-                string userProxyDL;
+                string enderecoProxy;
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
-                    userProxyDL = "";
+                    enderecoProxy = "";
                     if (portProxy != "")
                     {
-                        userProxyDL = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        userProxyDL = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + enderecoProxy);
                     myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
@@ -294,19 +294,19 @@ namespace NFE_dll
                 x509 = collection[0];
 
                 System.Net.WebProxy myProxy = new System.Net.WebProxy();
-                string userProxyDL;
+                string enderecoProxy;
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
-                    userProxyDL = "";
+                    enderecoProxy = "";
                     if (portProxy != "")
                     {
-                        userProxyDL = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        userProxyDL = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + enderecoProxy);
                     myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
@@ -655,19 +655,19 @@ namespace NFE_dll
                 x509 = collection[0];
 
                 System.Net.WebProxy myProxy = new System.Net.WebProxy();
-                string userProxyDL;
+                string enderecoProxy;
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
-                    userProxyDL = "";
+                    enderecoProxy = "";
                     if (portProxy != "")
                     {
-                        userProxyDL = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        userProxyDL = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    myProxy.Address = new System.Uri("http://" + userProxyDL);
+                    myProxy.Address = new System.Uri("http://" + enderecoProxy);
                     myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 

@@ -346,14 +346,14 @@ namespace NFE_dll
             // non-short-circuit & evaluates every comparison.
             if ((userProxy != "") & (passProxy != "") & (domainProxy != ""))
             {
-                string P;
+                string enderecoProxy;
                 // A port is joined to the domain, the proxy's host, to give its address, for
                 // example domain "proxy.corp" and port "8080" give "proxy.corp:8080".
                 if (portProxy != "")
-                { P = domainProxy + ":" + portProxy; }
+                { enderecoProxy = domainProxy + ":" + portProxy; }
                 else
-                { P = domainProxy; }
-                wp.Address = new System.Uri("http://" + P);
+                { enderecoProxy = domainProxy; }
+                wp.Address = new System.Uri("http://" + enderecoProxy);
                 wp.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
             }
 

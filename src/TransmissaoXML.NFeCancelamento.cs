@@ -544,19 +544,19 @@ namespace NFE_dll
                 // any one of them is empty, the proxy is never assigned to the service.
                 if (userProxy != "" && passProxy != "" && domainProxy != "")
                 {
-                    string credencialsProxy = "";
+                    string enderecoProxy = "";
                     if (portProxy != "")
                     {
                         // The domain is the proxy's host, and the port is appended to it; the
                         // result is the proxy's address. For example, domain "proxy.corp" and
                         // port "8080" give "proxy.corp:8080".
-                        credencialsProxy = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        credencialsProxy = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    proxy.Address = new System.Uri("http://" + credencialsProxy);
+                    proxy.Address = new System.Uri("http://" + enderecoProxy);
                     proxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 

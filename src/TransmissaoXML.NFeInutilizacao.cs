@@ -438,19 +438,19 @@ namespace NFE_dll
             // client.
             if ((userProxy != "") && (passProxy != "") && (domainProxy != ""))
             {
-                string userProxyFull;
-                userProxyFull = "";
+                string enderecoProxy;
+                enderecoProxy = "";
                 // The proxy's address is the domain, its host, and the port as "domain:port".
                 // For example, domain "proxy.corp" and port "8080" give "proxy.corp:8080".
                 if (portProxy != "")
                 {
-                    userProxyFull = domainProxy + ":" + portProxy;
+                    enderecoProxy = domainProxy + ":" + portProxy;
                 }
                 else
                 {
-                    userProxyFull = domainProxy;
+                    enderecoProxy = domainProxy;
                 }
-                proxy.Address = new System.Uri("http://" + userProxyFull);
+                proxy.Address = new System.Uri("http://" + enderecoProxy);
                 proxy.Credentials = new NetworkCredential(userProxy, passProxy);
             }
 

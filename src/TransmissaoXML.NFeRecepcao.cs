@@ -504,26 +504,26 @@ namespace NFE_dll
                 // The proxy object is always created, but it is only applied later if credentials
                 // were set below.
                 System.Net.WebProxy oProxy = new System.Net.WebProxy();
-                string strDomain;
+                string enderecoProxy;
 
                 // Proxy credentials need user, password and domain all non-empty. If any one of
                 // them is missing, the request goes out without the proxy.
                 if (userProxy != ""  && passProxy != "" && domainProxy != "")
                 {
                     // informações de proxy
-                    strDomain = "";
+                    enderecoProxy = "";
                     if (portProxy != "")
                     {
                         // When a port is given, it is appended to the domain, the proxy's host.
                         // The result is the proxy's address, for example "proxy.corp" and
                         // "8080" give "proxy.corp:8080".
-                        strDomain = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        strDomain = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    oProxy.Address = new System.Uri("http://" + strDomain);
+                    oProxy.Address = new System.Uri("http://" + enderecoProxy);
                     oProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 

@@ -434,21 +434,21 @@ namespace NFE_dll
 				// user, password and domain are all non-empty. A null value passes the != "" test.
 				if (userProxy != "" & passProxy != "" & domainProxy != "")
 				{
-					string _userDomain;
-					_userDomain = "";
+					string _enderecoProxy;
+					_enderecoProxy = "";
 
 					if (portProxy != "")
 					{
 						// The port is appended to the domain, the proxy's host, to give its address.
 						// For example, domain "proxy.corp" and port "8080" give "proxy.corp:8080".
-						_userDomain = domainProxy + ":" + portProxy;
+						_enderecoProxy = domainProxy + ":" + portProxy;
 					}
 					else
 					{
-						_userDomain = domainProxy;
+						_enderecoProxy = domainProxy;
 					}
 
-					_webProxy.Address = new System.Uri("http://" + _userDomain);
+					_webProxy.Address = new System.Uri("http://" + _enderecoProxy);
 					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
 				}
 
@@ -749,19 +749,19 @@ namespace NFE_dll
 				// be non-empty, and the port is appended to the domain to give the proxy's address.
 				if (userProxy != "" & passProxy != "" & domainProxy != "")
 				{
-					string _userDomain;
-					_userDomain = "";
+					string _enderecoProxy;
+					_enderecoProxy = "";
 
 					if (portProxy != "")
 					{
-						_userDomain = domainProxy + ":" + portProxy;
+						_enderecoProxy = domainProxy + ":" + portProxy;
 					}
 					else
 					{
-						_userDomain = domainProxy;
+						_enderecoProxy = domainProxy;
 					}
 
-					_webProxy.Address = new System.Uri("http://" + _userDomain);
+					_webProxy.Address = new System.Uri("http://" + _enderecoProxy);
 					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
 				}
 
@@ -931,19 +931,19 @@ namespace NFE_dll
 
 				if (userProxy != "" & passProxy != "" & domainProxy != "")
 				{
-					string _userDomain;
-					_userDomain = "";
+					string _enderecoProxy;
+					_enderecoProxy = "";
 
 					if (portProxy != "")
 					{
-						_userDomain = domainProxy + ":" + portProxy;
+						_enderecoProxy = domainProxy + ":" + portProxy;
 					}
 					else
 					{
-						_userDomain = domainProxy;
+						_enderecoProxy = domainProxy;
 					}
 
-					_webProxy.Address = new System.Uri("http://" + _userDomain);
+					_webProxy.Address = new System.Uri("http://" + _enderecoProxy);
 					_webProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
 				}
 

@@ -465,18 +465,18 @@ namespace NFE_dll
             // port on its own, or a partial set of fields, leaves the proxy without credentials.
             if (userProxy != "" && passProxy != "" && domainProxy != "")
             {
-                String strDomain = "";
+                String enderecoProxy = "";
                 if (portProxy != "")
                 {
                     // The port is joined to the domain, the proxy's host, to give its address.
                     // For example, domain "proxy.corp" with port "8080" gives "proxy.corp:8080".
-                    strDomain = domainProxy + ":" + portProxy;
+                    enderecoProxy = domainProxy + ":" + portProxy;
                 }
                 else
                 {
-                    strDomain = domainProxy;
+                    enderecoProxy = domainProxy;
                 }
-                myProxy.Address = new System.Uri("http://" + strDomain);
+                myProxy.Address = new System.Uri("http://" + enderecoProxy);
                 myProxy.Credentials = new NetworkCredential(userProxy, passProxy);
             }
 

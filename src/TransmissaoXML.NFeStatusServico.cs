@@ -631,21 +631,21 @@ namespace NFE_dll
              // settings.
              if ((userProxy != "") && (passProxy != "") && (domainProxy != ""))
              {
-                 string dominioUsuario;
-                 dominioUsuario = "";
+                 string enderecoProxy;
+                 enderecoProxy = "";
                  if (portProxy != "")
                  {
                      // The port is joined to the domain, the proxy's host, to give the proxy
                      // address.
-                     dominioUsuario = domainProxy + ":" + portProxy;
+                     enderecoProxy = domainProxy + ":" + portProxy;
                  }
                  else
                  {
-                     dominioUsuario = domainProxy;
+                     enderecoProxy = domainProxy;
                  }
 
                  // The WebProxy is given that address and the credentials.
-                 wp.Address = new System.Uri("http://" + dominioUsuario);
+                 wp.Address = new System.Uri("http://" + enderecoProxy);
                  wp.Credentials = new NetworkCredential(userProxy, passProxy);
              }
 

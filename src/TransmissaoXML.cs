@@ -648,20 +648,20 @@ namespace NFE_dll
                 // for these string tests.
                 if (userProxy != "" & passProxy != "" & domainProxy != "")
                 {
-                    string strdomainUpred;
-                    strdomainUpred = "";
+                    string enderecoProxy;
+                    enderecoProxy = "";
                     if (portProxy != "")
                     {
                         // The port is joined to the domain, the proxy's host, as "domain:port",
                         // the proxy's address. For example, "proxy.corp" and "8080" become
                         // "proxy.corp:8080".
-                        strdomainUpred = domainProxy + ":" + portProxy;
+                        enderecoProxy = domainProxy + ":" + portProxy;
                     }
                     else
                     {
-                        strdomainUpred = domainProxy;
+                        enderecoProxy = domainProxy;
                     }
-                    myProxy.Address = new System.Uri("http://" + strdomainUpred);
+                    myProxy.Address = new System.Uri("http://" + enderecoProxy);
                     myProxy.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
