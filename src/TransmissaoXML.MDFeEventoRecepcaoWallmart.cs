@@ -357,10 +357,10 @@ namespace NFE_dll
 
             object objWS = null;
             object objCabecWS = null;
-            // FUF keeps the state code as the caller passed it. cUF is computed from this value
-            // later, even when siglaUF is replaced for routing.
-            string FUF;
-            FUF = siglaUF;
+            // siglaUFOriginal keeps the state code as the caller passed it. cUF is computed from
+            // this value later, even when siglaUF is replaced for routing.
+            string siglaUFOriginal;
+            siglaUFOriginal = siglaUF;
             siglaUF = tratarUF(siglaUF);
 
             //Verifica se ativou o uso do serviço SCAN
@@ -683,7 +683,7 @@ namespace NFE_dll
                     // The header needs the numeric state code derived from the caller's original
                     // state, and it is set before the version. Both must be set before the header
                     // is attached below.
-                    objCabecWS_Type.InvokeMember("cUF", BindingFlags.SetProperty, null, objCabecWS, new object[] { cUF(FUF) });
+                    objCabecWS_Type.InvokeMember("cUF", BindingFlags.SetProperty, null, objCabecWS, new object[] { cUF(siglaUFOriginal) });
                     objCabecWS_Type.InvokeMember("versaoDados", BindingFlags.SetProperty, null, objCabecWS, new object[] { verCabec });
 
                     XmlDocument dadosEnvio = new XmlDocument();

@@ -21,7 +21,7 @@ namespace NFE_dll
             object obj2 = null;
             // Keep the caller's state code. siglaUF may be replaced next, but the header's cUF is
             // built from this original value.
-            string cUf = siglaUF;
+            string siglaUFOriginal = siglaUF;
             // siglaUF now holds the key that picks the web service, which can differ from the
             // issuing state. The switches below also match SVRS and SVAN, which are not passed in
             // directly.
@@ -489,10 +489,10 @@ namespace NFE_dll
 
 
                     Type oType2 = obj2.GetType();
-                    // cUF is derived from the original state code kept in cUf, not from the
-                    // routing key. A SCAN or shared-service call therefore still reports the
-                    // issuer's state.
-                    oType2.InvokeMember("cUF", BindingFlags.SetProperty, null, obj2, new object[] { cUF(cUf) });
+                    // cUF is derived from the original state code kept in siglaUFOriginal, not
+                    // from the routing key. A SCAN or shared-service call therefore still reports
+                    // the issuer's state.
+                    oType2.InvokeMember("cUF", BindingFlags.SetProperty, null, obj2, new object[] { cUF(siglaUFOriginal) });
                     oType2.InvokeMember("versaoDados", BindingFlags.SetProperty, null, obj2, new object[] { verCabec });
 
                     XmlDocument xmldoc = new XmlDocument();

@@ -39,7 +39,7 @@ namespace NFE_dll
         {
             MsgRetWS = "";
             bool retorno;
-            string SchemaWSSelecionado, verCabecac;
+            string SchemaWSSelecionado, siglaUFOriginal;
 
             object webservice = null;
             object objCabecMsg = null;
@@ -47,7 +47,7 @@ namespace NFE_dll
             // The state code as the caller passed it is kept before tratarUF rewrites siglaUF,
             // because cUF in the message header is computed from this raw value, not from the
             // routing key.
-            verCabecac = siglaUF;
+            siglaUFOriginal = siglaUF;
             siglaUF = tratarUF(siglaUF);
             
             // isSCAN overrides the routing key after tratarUF, so the header cUF still reflects
@@ -578,10 +578,11 @@ namespace NFE_dll
                         tObjCabecMsg = objCabecMsg.GetType();
 
                         // The header's state code comes from the original caller value
-                        // (verCabecac), so a contingency route still identifies the issuing state.
+                        // (siglaUFOriginal), so a contingency route still identifies the issuing
+                        // state.
                         tObjCabecMsg.InvokeMember("cUF",
                                 System.Reflection.BindingFlags.SetProperty,
-                                null, objCabecMsg, new object[] { cUF(verCabecac) });
+                                null, objCabecMsg, new object[] { cUF(siglaUFOriginal) });
 
                         tObjCabecMsg.InvokeMember("versaoDados",
                                 System.Reflection.BindingFlags.SetProperty,

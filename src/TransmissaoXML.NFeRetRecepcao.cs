@@ -24,7 +24,7 @@ namespace NFE_dll
             // may be replaced by "SCAN". The cUF header further down is built from this copy, so
             // the header always names the issuer's own state, even when the call goes to a shared
             // service.
-            String urlString = siglaUF;
+            String siglaUFOriginal = siglaUF;
             
             // The normalisation has to run before the SCAN override. The override then replaces
             // the result, which makes the state value irrelevant to the endpoint choice when
@@ -523,9 +523,9 @@ namespace NFE_dll
                         // The header fields are set through reflection because nVerCabec's class
                         // depends on the state chosen above.
                         oTSCCabecMsg = nVerCabec.GetType();
-                        // cUF is derived from the untreated state code kept in urlString, not from
-                        // the possibly overridden siglaUF.
-                        oTSCCabecMsg.InvokeMember("cUF", BindingFlags.SetProperty, null, nVerCabec, new Object[] { cUF(urlString) });
+                        // cUF is derived from the untreated state code kept in siglaUFOriginal, not
+                        // from the possibly overridden siglaUF.
+                        oTSCCabecMsg.InvokeMember("cUF", BindingFlags.SetProperty, null, nVerCabec, new Object[] { cUF(siglaUFOriginal) });
 
                         oTSCCabecMsg.InvokeMember("versaoDados", BindingFlags.SetProperty, null, nVerCabec, new Object[] { verCabec });
 
