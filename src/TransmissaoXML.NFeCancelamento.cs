@@ -496,12 +496,12 @@ namespace NFE_dll
 
             System.Security.Cryptography.X509Certificates.X509Certificate Certificado
                 = new System.Security.Cryptography.X509Certificates.X509Certificate();
-            string meuCert = "";
+            string titularCertificado = "";
             // The certificate holder is matched by the subject distinguished name of the
             // certificate, so TitularCert must be given in that form.
             if (TitularCert != "")
             {
-                meuCert = TitularCert;
+                titularCertificado = TitularCert;
             }
             // Captura o certificado Digital através do TITULAR
 
@@ -522,7 +522,7 @@ namespace NFE_dll
             // The last argument, false, means certificates are not filtered by validity, so
             // expired or untrusted certificates can also match.
             System.Security.Cryptography.X509Certificates.X509Certificate2Collection collection1 =
-                collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, meuCert, false);
+                collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
 
             // When no certificate matches, the method returns false with a fixed message and sends
             // no request.

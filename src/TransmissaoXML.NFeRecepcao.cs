@@ -39,7 +39,7 @@ namespace NFE_dll
         {
             MsgRetWS = "";
             bool retorno;
-            string SchemaWSSelecionado, siglaUFOriginal;
+            string titularCertificado, siglaUFOriginal;
 
             object webservice = null;
             object objCabecMsg = null;
@@ -472,10 +472,10 @@ namespace NFE_dll
             X509Certificate cert = new X509Certificate();
             // The TitularCert string is used as the exact subject distinguished name to search
             // for. An empty string keeps the search term empty.
-            SchemaWSSelecionado = "";
+            titularCertificado = "";
             if (TitularCert != "")
             {
-                SchemaWSSelecionado = TitularCert;
+                titularCertificado = TitularCert;
             }
 
 
@@ -487,7 +487,7 @@ namespace NFE_dll
             X509Certificate2Collection colecao = store.Certificates;
             // Passing false to validOnly returns expired or untrusted certificates as well. When
             // several certificates match, selecting index 0 takes the first.
-            X509Certificate2Collection selecao = colecao.Find(X509FindType.FindBySubjectDistinguishedName, SchemaWSSelecionado, false);
+            X509Certificate2Collection selecao = colecao.Find(X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
 
             if (selecao.Count == 0)
             {
@@ -547,7 +547,7 @@ namespace NFE_dll
 
                 try
                 {
-                    string xmlbody;
+                    string metodoWS;
                     Type tObjCabecMsg;
                     // Only schemas 2.00 and 3.10 send anything. Any other verSchema skips this
                     // block and still reaches retorno = true with MsgRetWS empty.
@@ -560,16 +560,16 @@ namespace NFE_dll
                             verCabec = "2.00";
                         }
                         
-                        xmlbody = "";
+                        metodoWS = "";
                         // Both branches choose the same method name, so the state check has no
                         // effect on which operation is invoked.
                         if (verSchema == "3.10" && siglaUF == "PR")
                         {
-                            xmlbody = "nfeRecepcaoLote2";
+                            metodoWS = "nfeRecepcaoLote2";
                         }
                         else
                         {
-                            xmlbody = "nfeRecepcaoLote2";
+                            metodoWS = "nfeRecepcaoLote2";
                         }
 
                         // For 2.00 and 3.10 every branch that sets webservice also sets
@@ -613,7 +613,7 @@ namespace NFE_dll
                         // The operation takes the whole XmlDocument as the message body and
                         // returns an XmlNode. A null reply would throw on OuterXml and be reported
                         // as an error.
-                        ret = (XmlNode)t.InvokeMember(xmlbody,
+                        ret = (XmlNode)t.InvokeMember(metodoWS,
                         System.Reflection.BindingFlags.InvokeMethod,
                         null, webservice, new Object[] { oDadosXml });
 

@@ -24,7 +24,7 @@ namespace NFE_dll
 		{
 			MsgRetWS = "";
 			string sUF;
-			string c;
+			string titularCertificado;
 			// These MG5 clients are built on every call, but they are used only on the Minas
 			// Gerais path below. That path calls a typed client directly instead of going through
 			// reflection.
@@ -398,11 +398,11 @@ namespace NFE_dll
 
 			System.Security.Cryptography.X509Certificates.X509Certificate _certTemp = new System.Security.Cryptography.X509Certificates.X509Certificate();
 
-			c = "";
+			titularCertificado = "";
 			// An empty TitularCert is passed to the subject search unchanged.
 			if (TitularCert != "")
 			{
-				c = TitularCert;
+				titularCertificado = TitularCert;
 			}
 
 
@@ -417,7 +417,7 @@ namespace NFE_dll
 			// The match is on the full subject distinguished name. validOnly is false, so expired
 			// or untrusted certificates still match. When several certificates match, the first
 			// one is used.
-			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
+			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
 
 
 			if (_collection1.Count == 0)
@@ -617,7 +617,7 @@ namespace NFE_dll
 
 			MsgRetWS = "";
 
-			string c;
+			string titularCertificado;
 			object dwnHom = null;
 			object cabMsgHom = null;
 
@@ -719,10 +719,10 @@ namespace NFE_dll
 
 			System.Security.Cryptography.X509Certificates.X509Certificate _certTemp = new System.Security.Cryptography.X509Certificates.X509Certificate();
 
-			c = "";
+			titularCertificado = "";
 			if (TitularCert != "")
 			{
-				c = TitularCert;
+				titularCertificado = TitularCert;
 			}
 
 
@@ -732,7 +732,7 @@ namespace NFE_dll
 			_store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.OpenExistingOnly);
 			_collection = _store.Certificates;
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
+			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
 
 
 			if (_collection1.Count == 0)
@@ -819,7 +819,7 @@ namespace NFE_dll
 
 			MsgRetWS = "";
 
-			string c;
+			string titularCertificado;
 			object dwnHom = null;
 			object cabMsgHom = null;
 
@@ -903,10 +903,10 @@ namespace NFE_dll
 
 			System.Security.Cryptography.X509Certificates.X509Certificate _certTemp = new System.Security.Cryptography.X509Certificates.X509Certificate();
 
-			c = "";
+			titularCertificado = "";
 			if (TitularCert != "")
 			{
-				c = TitularCert;
+				titularCertificado = TitularCert;
 			}
 
 
@@ -916,7 +916,7 @@ namespace NFE_dll
 			_store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.OpenExistingOnly);
 			_collection = _store.Certificates;
 
-			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, c, false);
+			System.Security.Cryptography.X509Certificates.X509Certificate2Collection _collection1 = _collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
 
 
 			if (_collection1.Count == 0)

@@ -489,7 +489,7 @@ namespace NFE_dll
 
             oTScert.InvokeMember("Add", BindingFlags.InvokeMethod, null, oSC, new Object[] { oCert });
 
-            String vNfeRecepcao;
+            String metodoWS;
             Type oTSCCabecMsg;
             XmlDocument xmlNFE;
 
@@ -510,14 +510,14 @@ namespace NFE_dll
                             verCabec = "2.00";
                         }
 
-                        vNfeRecepcao = "";
+                        metodoWS = "";
                         if (verSchema == "3.10" && siglaUF == "PR")
                         {
-                            vNfeRecepcao = "nfeRetRecepcao2";
+                            metodoWS = "nfeRetRecepcao2";
                         }
                         else
                         {
-                            vNfeRecepcao = "nfeRetRecepcao2";
+                            metodoWS = "nfeRetRecepcao2";
                         }
 
                         // The header fields are set through reflection because nVerCabec's class
@@ -543,7 +543,7 @@ namespace NFE_dll
                         // because it travels as a SOAP header set through this property.
                         oTSC.InvokeMember("nfeCabecMsgValue", BindingFlags.SetProperty, null, oWS, new Object[] { nVerCabec });
                         XmlNode oRetorno;
-                        oRetorno = (XmlNode)oTSC.InvokeMember(vNfeRecepcao, System.Reflection.BindingFlags.InvokeMethod, null, oWS, new Object[] { xmlNFE });
+                        oRetorno = (XmlNode)oTSC.InvokeMember(metodoWS, System.Reflection.BindingFlags.InvokeMethod, null, oWS, new Object[] { xmlNFE });
                         // The whole reply element, including its outer tag, is returned as text
                         // for the caller to parse.
                         MsgRetWS = oRetorno.OuterXml;

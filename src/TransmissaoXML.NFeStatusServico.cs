@@ -588,12 +588,12 @@ namespace NFE_dll
          // used.
          X509Certificate cert = new X509Certificate();
 
-         string titulo = "";
-         // An empty TitularCert leaves titulo as "", so the search below receives an empty
-         // subject.
+         string titularCertificado = "";
+         // An empty TitularCert leaves titularCertificado as "", so the search below receives an
+         // empty subject.
          if (TitularCert != "")
          {
-             titulo = TitularCert;
+             titularCertificado = TitularCert;
          }
 
          // caminho do certificado digital
@@ -608,7 +608,7 @@ namespace NFE_dll
          // The match is on the subject distinguished name, and expired certificates are included
          // because validOnly is false. When several certificates match, the first one in store
          // order is used.
-         X509Certificate2Collection fcollection = Collection.Find(X509FindType.FindBySubjectDistinguishedName, titulo, false);
+         X509Certificate2Collection fcollection = Collection.Find(X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
 
          // On failure this is the only path that returns a fixed message. All errors raised after
          // this point are returned as the full exception text.

@@ -209,7 +209,7 @@ namespace NFE_dll
             // Variáveis temporárias
             object objUniversal = null;
             object objCabec = null;
-            string strclCertificadosTexto;
+            string titularCertificado;
             string siglaUFpos;
 
             siglaUFpos = siglaUF;
@@ -614,12 +614,12 @@ namespace NFE_dll
             System.Security.Cryptography.X509Certificates.X509Certificate objX509Cert = new System.Security.Cryptography.X509Certificates.X509Certificate();
 
             // Com o nome do titular do certificado, procura o mesmo no repositório e armazena na variável
-            strclCertificadosTexto = "";
+            titularCertificado = "";
             // An empty TitularCert leaves the search text as "". A null TitularCert also passes
             // this check, so the search text becomes null.
             if (TitularCert != "")
             {
-                strclCertificadosTexto = TitularCert;
+                titularCertificado = TitularCert;
             }
 
             System.Security.Cryptography.X509Certificates.X509Store store = new System.Security.Cryptography.X509Certificates.X509Store("MY", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
@@ -628,7 +628,7 @@ namespace NFE_dll
             System.Security.Cryptography.X509Certificates.X509Certificate2Collection collection = store.Certificates;
             // The match is on the subject distinguished name, compared as text. The false flag
             // means expired or untrusted certificates are also returned.
-            System.Security.Cryptography.X509Certificates.X509Certificate2Collection collection1 = collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, strclCertificadosTexto, false);
+            System.Security.Cryptography.X509Certificates.X509Certificate2Collection collection1 = collection.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindBySubjectDistinguishedName, titularCertificado, false);
             // No matching certificate ends the call with false before any network access.
             if (collection1.Count == 0)
             {
@@ -679,7 +679,7 @@ namespace NFE_dll
 
                     System.Xml.XmlDocument MsgDadosXMLDoc;
                     System.Xml.XmlNode MsgRetXMLNode;
-                    string strUpConsSitNFe;
+                    string metodoWS;
 
 
                     // NFE - Modelo 2
@@ -696,7 +696,7 @@ namespace NFE_dll
                         // creates a header alongside the service.
                         Type objCabecType = objCabec.GetType();
 
-                        strUpConsSitNFe = "";
+                        metodoWS = "";
                         // Only the newer clients built above, PR at 3.10 in homologation and BA at
                         // 3.10 in production, use the operation name "nfeConsultaNF". Every other
                         // 2.00/3.10 path calls "nfeConsultaNF2". The name is resolved by
@@ -704,11 +704,11 @@ namespace NFE_dll
                         // MissingMethodException, which the catch turns into a false return.
                         if ((verSchema == "3.10" && siglaUF == "PR" && TipoAmb == 2) || (verSchema == "3.10" && siglaUF == "BA" && TipoAmb == 1))
                         {
-                            strUpConsSitNFe = "nfeConsultaNF";
+                            metodoWS = "nfeConsultaNF";
                         }
                         else
                         {
-                            strUpConsSitNFe = "nfeConsultaNF2";
+                            metodoWS = "nfeConsultaNF2";
                         }
 
                         // Configurar o código da UF conforme Ajuste SINIEF 07/05
@@ -738,7 +738,7 @@ namespace NFE_dll
                         // SOAP header is read from this property when the call is sent.
                         objUniversalType.InvokeMember("nfeCabecMsgValue", System.Reflection.BindingFlags.SetProperty, null, objUniversal, new object[] { objCabec });
 
-                        MsgRetXMLNode = (System.Xml.XmlNode)objUniversalType.InvokeMember(strUpConsSitNFe, System.Reflection.BindingFlags.InvokeMethod, null, objUniversal, new object[] { MsgDadosXMLDoc });
+                        MsgRetXMLNode = (System.Xml.XmlNode)objUniversalType.InvokeMember(metodoWS, System.Reflection.BindingFlags.InvokeMethod, null, objUniversal, new object[] { MsgDadosXMLDoc });
                         // Only the outer XML of the returned node is handed back. The authority's
                         // status inside it is not interpreted here, so true means the call
                         // finished, not that the invoice is valid.
