@@ -341,12 +341,12 @@ namespace NFE_dll
                 // The certificate is added to the client's ClientCertificates collection, which is
                 // read through reflection. It must be added before the call, since the services
                 // require mutual TLS with this certificate.
-                object requestState = requestType.InvokeMember("ClientCertificates",
+                object clientCertificates = requestType.InvokeMember("ClientCertificates",
                     System.Reflection.BindingFlags.GetProperty, null, objWSObject, new object[] { });
 
-                Type requestStateType = requestState.GetType();
+                Type clientCertificatesType = clientCertificates.GetType();
 
-                requestStateType.InvokeMember("Add", BindingFlags.InvokeMethod, null, requestState, new object[] { certificateSection });
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { certificateSection });
                 XmlNode objReturn;
 
                 try
@@ -365,10 +365,10 @@ namespace NFE_dll
                         // The header carries cUF(siglaUFAux), the state as the caller passed it,
                         // not siglaUF. By this point siglaUF may have been normalized by tratarUF
                         // or replaced with "SCAN", and neither of those is a state code.
-                        Type instancia = inst.GetType();
-                        instancia.InvokeMember("cUF", BindingFlags.SetProperty
+                        Type instType = inst.GetType();
+                        instType.InvokeMember("cUF", BindingFlags.SetProperty
                                                             , null, inst, new object[] { cUF(siglaUFAux) });
-                        instancia.InvokeMember("versaoDados", BindingFlags.SetProperty
+                        instType.InvokeMember("versaoDados", BindingFlags.SetProperty
                                                             , null, inst, new object[] { verCabec });
 
                         XmlDocument doc = new XmlDocument();
@@ -487,19 +487,19 @@ namespace NFE_dll
                 }
 
                 // The certificate must be on the client before the call is made.
-                object requestState = requestType.InvokeMember("ClientCertificates",
+                object clientCertificates = requestType.InvokeMember("ClientCertificates",
                     System.Reflection.BindingFlags.GetProperty, null, objWSObject, new object[] { });
 
-                Type requestStateType = requestState.GetType();
+                Type clientCertificatesType = clientCertificates.GetType();
 
-                requestStateType.InvokeMember("Add", BindingFlags.InvokeMethod, null, requestState, new object[] { certificateSection });
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { certificateSection });
                 XmlNode objReturn;
 
                 try
                 {
-                    Type instancia = inst.GetType();
+                    Type instType = inst.GetType();
 
-                    instancia.InvokeMember("versaoDados", BindingFlags.SetProperty
+                    instType.InvokeMember("versaoDados", BindingFlags.SetProperty
                                                         , null, inst, new object[] { versaoDados });
 
                     XmlDocument doc = new XmlDocument();
@@ -605,19 +605,19 @@ namespace NFE_dll
                     proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
-                object requestState = requestType.InvokeMember("ClientCertificates",
+                object clientCertificates = requestType.InvokeMember("ClientCertificates",
                     System.Reflection.BindingFlags.GetProperty, null, objWSObject, new object[] { });
 
-                Type requestStateType = requestState.GetType();
+                Type clientCertificatesType = clientCertificates.GetType();
 
-                requestStateType.InvokeMember("Add", BindingFlags.InvokeMethod, null, requestState, new object[] { certificateSection });
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { certificateSection });
                 XmlNode objReturn;
 
                 try
                 {
-                    Type instancia = inst.GetType();
+                    Type instType = inst.GetType();
 
-                    instancia.InvokeMember("versaoDados", BindingFlags.SetProperty
+                    instType.InvokeMember("versaoDados", BindingFlags.SetProperty
                                                         , null, inst, new object[] { versaoDados });
 
                     XmlDocument doc = new XmlDocument();
@@ -720,19 +720,19 @@ namespace NFE_dll
                     proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
-                object requestState = requestType.InvokeMember("ClientCertificates",
+                object clientCertificates = requestType.InvokeMember("ClientCertificates",
                     System.Reflection.BindingFlags.GetProperty, null, objWSObject, new object[] { });
 
-                Type requestStateType = requestState.GetType();
+                Type clientCertificatesType = clientCertificates.GetType();
 
-                requestStateType.InvokeMember("Add", BindingFlags.InvokeMethod, null, requestState, new object[] { certificateSection });
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { certificateSection });
                 XmlNode objReturn;
 
                 try
                 {
-                    Type instancia = inst.GetType();
+                    Type instType = inst.GetType();
 
-                    instancia.InvokeMember("versaoDados", BindingFlags.SetProperty
+                    instType.InvokeMember("versaoDados", BindingFlags.SetProperty
                                                         , null, inst, new object[] { versaoDados });
 
                     XmlDocument doc = new XmlDocument();
@@ -837,19 +837,19 @@ namespace NFE_dll
                     proxySection.Credentials = new System.Net.NetworkCredential(userProxy, passProxy);
                 }
 
-                object requestState = requestType.InvokeMember("ClientCertificates",
+                object clientCertificates = requestType.InvokeMember("ClientCertificates",
                     System.Reflection.BindingFlags.GetProperty, null, objWSObject, new object[] { });
 
-                Type requestStateType = requestState.GetType();
+                Type clientCertificatesType = clientCertificates.GetType();
 
-                requestStateType.InvokeMember("Add", BindingFlags.InvokeMethod, null, requestState, new object[] { certificateSection });
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { certificateSection });
                 XmlNode objReturn;
 
                 try
                 {
-                    Type instancia = inst.GetType();
+                    Type instType = inst.GetType();
 
-                    instancia.InvokeMember("versaoDados", BindingFlags.SetProperty
+                    instType.InvokeMember("versaoDados", BindingFlags.SetProperty
                                                         , null, inst, new object[] { versaoDados });
 
                     XmlDocument doc = new XmlDocument();

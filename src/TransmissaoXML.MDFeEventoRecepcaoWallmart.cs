@@ -93,10 +93,10 @@ namespace NFE_dll
                 // reflection. This happens outside the try, so a failure here reaches the caller
                 // as an exception rather than as MsgRetWS.
                 object clientCertificates;
-                Type testInvocationType;
+                Type clientCertificatesType;
                 clientCertificates = myObjType.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, objWS, new object[0]);
-                testInvocationType = clientCertificates.GetType();
-                testInvocationType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
+                clientCertificatesType = clientCertificates.GetType();
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
 
                 try
                 {
@@ -209,10 +209,10 @@ namespace NFE_dll
                 }
 
                 object clientCertificates;
-                Type testInvocationType;
+                Type clientCertificatesType;
                 clientCertificates = myObjType.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, objWS, new object[0]);
-                testInvocationType = clientCertificates.GetType();
-                testInvocationType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
+                clientCertificatesType = clientCertificates.GetType();
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
 
                 try
                 {
@@ -311,10 +311,10 @@ namespace NFE_dll
                 }
 
                 object clientCertificates;
-                Type testInvocationType;
+                Type clientCertificatesType;
                 clientCertificates = myObjType.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, objWS, new object[0]);
-                testInvocationType = clientCertificates.GetType();
-                testInvocationType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
+                clientCertificatesType = clientCertificates.GetType();
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
 
                 try
                 {
@@ -672,10 +672,10 @@ namespace NFE_dll
                 }
 
                 object clientCertificates;
-                Type testInvocationType;
+                Type clientCertificatesType;
                 clientCertificates = myObjType.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, objWS, new object[0]);
-                testInvocationType = clientCertificates.GetType();
-                testInvocationType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
+                clientCertificatesType = clientCertificates.GetType();
+                clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { x509 });
 
                 try
                 {

@@ -18,7 +18,7 @@ namespace NFE_dll
             // including the early certificate failure.
             MsgRetWS = "";
             object objWsNFe = null;
-            object obj2 = null;
+            object objCabecMsg = null;
             // Keep the caller's state code. siglaUF may be replaced next, but the header's cUF is
             // built from this original value.
             string siglaUFOriginal = siglaUF;
@@ -41,10 +41,10 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdAM_2.NfeInutilizacao2();
-                                // obj2 is the SOAP header and must come from the same generated
-                                // namespace as the client. nfeCabecMsgValue will only accept that
-                                // namespace's header type.
-                                obj2 = new NFE_dll.wsInutilizacaoProdAM_2.nfeCabecMsg();
+                                // objCabecMsg is the SOAP header and must come from the same
+                                // generated namespace as the client. nfeCabecMsgValue will only
+                                // accept that namespace's header type.
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdAM_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -58,7 +58,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdBA_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdBA_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdBA_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -70,7 +70,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdCE_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdCE_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdCE_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -82,7 +82,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdGO_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdGO_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdGO_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -94,7 +94,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdMG_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdMG_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdMG_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -106,7 +106,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdMS_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdMS_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdMS_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -118,7 +118,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdMT_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdMT_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdMT_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -130,7 +130,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdPE_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdPE_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdPE_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -144,7 +144,7 @@ namespace NFE_dll
                                 // For 2.00 and 3.10, PR production uses a NfeInutilizacao3 client,
                                 // unlike the other states.
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdPR4.NfeInutilizacao3();
-                                obj2 = new NFE_dll.wsInutilizacaoProdPR4.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdPR4.nfeCabecMsg();
                             }
                             break;
 
@@ -152,7 +152,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdRS_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdRS_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdRS_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -166,13 +166,13 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdSP_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdSP_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdSP_2.nfeCabecMsg();
                             }
                             // Only 3.10 reaches this block, so SP 2.00 keeps the SP_2 client.
                             if (verSchema == "3.10")
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdSP_3.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdSP_3.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdSP_3.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -184,7 +184,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdSVRS_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdSVRS_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdSVRS_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -196,7 +196,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdSVAN_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdSVAN_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdSVAN_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -208,7 +208,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoProdSCAN_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoProdSCAN_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoProdSCAN_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -225,7 +225,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomAM_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomAM_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomAM_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -237,7 +237,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomBA_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomBA_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomBA_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -249,7 +249,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomCE_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomCE_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomCE_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -261,7 +261,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomGO_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomGO_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomGO_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -273,7 +273,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomMG_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomMG_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomMG_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -285,7 +285,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomMS_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomMS_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomMS_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -297,7 +297,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomMT_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomMT_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomMT_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -309,7 +309,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomPE_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomPE_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomPE_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -323,12 +323,12 @@ namespace NFE_dll
                             if (verSchema == "2.00")
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomPR_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomPR_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomPR_2.nfeCabecMsg();
                             }
                             if (verSchema == "3.10")
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomPR_3.NfeInutilizacao3();
-                                obj2 = new NFE_dll.wsInutilizacaoHomPR_3.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomPR_3.nfeCabecMsg();
                             }
                             break;
 
@@ -336,7 +336,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomRS_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomRS_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomRS_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -348,14 +348,14 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomSP_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomSP_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomSP_2.nfeCabecMsg();
                             }
                             // As in production, this block replaces the SP_2 client chosen above
                             // when the version is 3.10.
                             if (verSchema == "3.10")
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomSP3.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomSP3.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomSP3.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -367,7 +367,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomSVRS_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomSVRS_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomSVRS_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -379,7 +379,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomSVAN_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomSVAN_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomSVAN_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -391,7 +391,7 @@ namespace NFE_dll
                             if ((verSchema == "2.00") || (verSchema == "3.10"))
                             {
                                 objWsNFe = new NFE_dll.wsInutilizacaoHomSCAN_2.NfeInutilizacao2();
-                                obj2 = new NFE_dll.wsInutilizacaoHomSCAN_2.nfeCabecMsg();
+                                objCabecMsg = new NFE_dll.wsInutilizacaoHomSCAN_2.nfeCabecMsg();
                             }
                             if (verSchema == "1.00")
                             {
@@ -455,9 +455,9 @@ namespace NFE_dll
             }
 
             // Invocar o método que envia a mensagem. Criação do objeto wsNFe.
-            object nfeObj = type.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, objWsNFe, null);
-            Type oType = nfeObj.GetType();
-            oType.InvokeMember("Add", BindingFlags.InvokeMethod, null, nfeObj, new object[] { certificado });
+            object clientCertificates = type.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, objWsNFe, null);
+            Type clientCertificatesType = clientCertificates.GetType();
+            clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { certificado });
 
             try
             {
@@ -488,12 +488,12 @@ namespace NFE_dll
                     }
 
 
-                    Type oType2 = obj2.GetType();
+                    Type objCabecMsgType = objCabecMsg.GetType();
                     // cUF is derived from the original state code kept in siglaUFOriginal, not
                     // from the routing key. A SCAN or shared-service call therefore still reports
                     // the issuer's state.
-                    oType2.InvokeMember("cUF", BindingFlags.SetProperty, null, obj2, new object[] { cUF(siglaUFOriginal) });
-                    oType2.InvokeMember("versaoDados", BindingFlags.SetProperty, null, obj2, new object[] { verCabec });
+                    objCabecMsgType.InvokeMember("cUF", BindingFlags.SetProperty, null, objCabecMsg, new object[] { cUF(siglaUFOriginal) });
+                    objCabecMsgType.InvokeMember("versaoDados", BindingFlags.SetProperty, null, objCabecMsg, new object[] { verCabec });
 
                     XmlDocument xmldoc = new XmlDocument();
                     // MsgDados must be well-formed XML. A parse error is caught below and returned
@@ -507,7 +507,7 @@ namespace NFE_dll
                         type.InvokeMember("Proxy", BindingFlags.SetProperty, null, objWsNFe, new object[] { proxy });
                     // Fazer a chamada ao Objeto enviando o ENVELOPE
 
-                    type.InvokeMember("nfeCabecMsgValue", BindingFlags.SetProperty, null, objWsNFe, new object[] { obj2 });
+                    type.InvokeMember("nfeCabecMsgValue", BindingFlags.SetProperty, null, objWsNFe, new object[] { objCabecMsg });
 
 
                     // The request is passed as an XmlDocument, and the service returns an XmlNode

@@ -39,7 +39,7 @@ namespace NFE_dll
             Object oWS = null;
             // Header object for schema 2.00 and 3.10. It is only created in those branches,
             // matching the only schema branch below that reads it.
-            Object nVerCabec = null;
+            Object objCabecMsg = null;
             // The outer switch picks the environment and the inner switch picks the state or
             // shared service. Within each state, version 1.00 and versions 2.00/3.10 are tested
             // separately, so at most one proxy is assigned.
@@ -60,7 +60,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdAM_2.NfeRetRecepcao2)new wsRetRecepcaoProdAM_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdAM_2.nfeCabecMsg)new wsRetRecepcaoProdAM_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdAM_2.nfeCabecMsg)new wsRetRecepcaoProdAM_2.nfeCabecMsg();
                             }
                             break;
                         case "BA":
@@ -71,7 +71,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdBA_2.NfeRetRecepcao2)new wsRetRecepcaoProdBA_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdBA_2.nfeCabecMsg)new wsRetRecepcaoProdBA_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdBA_2.nfeCabecMsg)new wsRetRecepcaoProdBA_2.nfeCabecMsg();
                             }
                             break;
                         case "CE":
@@ -85,7 +85,7 @@ namespace NFE_dll
                                 // from the wsRetRecepcaoProdCE_21 namespace. The test environment
                                 // uses wsRetRecepcaoHomCE_2.
                                 oWS = (wsRetRecepcaoProdCE_21.NfeRetRecepcao2)new wsRetRecepcaoProdCE_21.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdCE_21.nfeCabecMsg)new wsRetRecepcaoProdCE_21.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdCE_21.nfeCabecMsg)new wsRetRecepcaoProdCE_21.nfeCabecMsg();
                             }
                             break;
                             
@@ -97,7 +97,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdGO_2.NfeRetRecepcao2)new wsRetRecepcaoProdGO_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdGO_2.nfeCabecMsg)new wsRetRecepcaoProdGO_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdGO_2.nfeCabecMsg)new wsRetRecepcaoProdGO_2.nfeCabecMsg();
                             }
                             break;
                         case "MG":
@@ -108,7 +108,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdMG_2.NfeRetRecepcao2)new wsRetRecepcaoProdMG_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdMG_2.nfeCabecMsg)new wsRetRecepcaoProdMG_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdMG_2.nfeCabecMsg)new wsRetRecepcaoProdMG_2.nfeCabecMsg();
                             }
                             break;
                         case "MS":
@@ -119,7 +119,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdMS_2.NfeRetRecepcao2)new wsRetRecepcaoProdMS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdMS_2.nfeCabecMsg)new wsRetRecepcaoProdMS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdMS_2.nfeCabecMsg)new wsRetRecepcaoProdMS_2.nfeCabecMsg();
                             }
                             break;
                         case "MT":
@@ -130,7 +130,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdMT_2.NfeRetRecepcao2)new wsRetRecepcaoProdMT_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdMT_2.nfeCabecMsg)new wsRetRecepcaoProdMT_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdMT_2.nfeCabecMsg)new wsRetRecepcaoProdMT_2.nfeCabecMsg();
                             }
                             break;
                         case "PE":
@@ -141,7 +141,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdPE_2.NfeRetRecepcao2)new wsRetRecepcaoProdPE_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdPE_2.nfeCabecMsg)new wsRetRecepcaoProdPE_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdPE_2.nfeCabecMsg)new wsRetRecepcaoProdPE_2.nfeCabecMsg();
                             }
                             break;
                         case "PR":
@@ -151,7 +151,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdPR_2.NfeRetRecepcao2)new wsRetRecepcaoProdPR_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdPR_2.nfeCabecMsg)new wsRetRecepcaoProdPR_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdPR_2.nfeCabecMsg)new wsRetRecepcaoProdPR_2.nfeCabecMsg();
                             }
                             break;
                         case "RS":
@@ -162,7 +162,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdRS_2.NfeRetRecepcao2)new wsRetRecepcaoProdRS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdRS_2.nfeCabecMsg)new wsRetRecepcaoProdRS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdRS_2.nfeCabecMsg)new wsRetRecepcaoProdRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SP":
@@ -173,7 +173,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdSP_2.NfeRetRecepcao2)new wsRetRecepcaoProdSP_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdSP_2.nfeCabecMsg)new wsRetRecepcaoProdSP_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdSP_2.nfeCabecMsg)new wsRetRecepcaoProdSP_2.nfeCabecMsg();
                             }
                             break;
                         case "SVRS":
@@ -184,7 +184,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdSVRS_2.NfeRetRecepcao2)new wsRetRecepcaoProdSVRS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdSVRS_2.nfeCabecMsg)new wsRetRecepcaoProdSVRS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdSVRS_2.nfeCabecMsg)new wsRetRecepcaoProdSVRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SVAN":
@@ -197,7 +197,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdSVAN_2.NfeRetRecepcao2)new wsRetRecepcaoProdSVAN_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdSVAN_2.nfeCabecMsg)new wsRetRecepcaoProdSVAN_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdSVAN_2.nfeCabecMsg)new wsRetRecepcaoProdSVAN_2.nfeCabecMsg();
                             }
                             break;
                         case "SCAN": // Ambiente Nacional do projeto SCAN
@@ -208,7 +208,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdSCAN_2.NfeRetRecepcao2)new wsRetRecepcaoProdSCAN_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdSCAN_2.nfeCabecMsg)new wsRetRecepcaoProdSCAN_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdSCAN_2.nfeCabecMsg)new wsRetRecepcaoProdSCAN_2.nfeCabecMsg();
                             }
                             break;
 
@@ -218,7 +218,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoProdSVCAN.NfeRetRecepcao2)new wsRetRecepcaoProdSVCAN.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdSVCAN.nfeCabecMsg)new wsRetRecepcaoProdSVCAN.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdSVCAN.nfeCabecMsg)new wsRetRecepcaoProdSVCAN.nfeCabecMsg();
                             }
                             break;
 
@@ -229,7 +229,7 @@ namespace NFE_dll
                                 // production. Those classes must stay in place even if the RS
                                 // state case changes.
                                 oWS = (wsRetRecepcaoProdRS_2.NfeRetRecepcao2)new wsRetRecepcaoProdRS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoProdRS_2.nfeCabecMsg)new wsRetRecepcaoProdRS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoProdRS_2.nfeCabecMsg)new wsRetRecepcaoProdRS_2.nfeCabecMsg();
                             }
                             break;
 
@@ -247,7 +247,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomAM_2.NfeRetRecepcao2)new wsRetRecepcaoHomAM_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomAM_2.nfeCabecMsg)new wsRetRecepcaoHomAM_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomAM_2.nfeCabecMsg)new wsRetRecepcaoHomAM_2.nfeCabecMsg();
                             }
                             break;
 
@@ -259,7 +259,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomBA_2.NfeRetRecepcao2)new wsRetRecepcaoHomBA_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomBA_2.nfeCabecMsg)new wsRetRecepcaoHomBA_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomBA_2.nfeCabecMsg)new wsRetRecepcaoHomBA_2.nfeCabecMsg();
                             }
                             break;
 
@@ -271,7 +271,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomCE_2.NfeRetRecepcao2)new wsRetRecepcaoHomCE_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomCE_2.nfeCabecMsg)new wsRetRecepcaoHomCE_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomCE_2.nfeCabecMsg)new wsRetRecepcaoHomCE_2.nfeCabecMsg();
                             }
                             break;
 
@@ -283,7 +283,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomGO_2.NfeRetRecepcao2)new wsRetRecepcaoHomGO_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomGO_2.nfeCabecMsg)new wsRetRecepcaoHomGO_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomGO_2.nfeCabecMsg)new wsRetRecepcaoHomGO_2.nfeCabecMsg();
                             }
                             break;
                         case "MG":
@@ -294,7 +294,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomMG_2.NfeRetRecepcao2)new wsRetRecepcaoHomMG_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomMG_2.nfeCabecMsg)new wsRetRecepcaoHomMG_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomMG_2.nfeCabecMsg)new wsRetRecepcaoHomMG_2.nfeCabecMsg();
                             }
                             break;
                         case "MS":
@@ -305,7 +305,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomMS_2.NfeRetRecepcao2)new wsRetRecepcaoHomMS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomMS_2.nfeCabecMsg)new wsRetRecepcaoHomMS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomMS_2.nfeCabecMsg)new wsRetRecepcaoHomMS_2.nfeCabecMsg();
                             }
                             break;
                         case "MT":
@@ -316,7 +316,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomMT_2.NfeRetRecepcao2)new wsRetRecepcaoHomMT_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomMT_2.nfeCabecMsg)new wsRetRecepcaoHomMT_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomMT_2.nfeCabecMsg)new wsRetRecepcaoHomMT_2.nfeCabecMsg();
                             }
                             break;
                         case "PE":
@@ -327,7 +327,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomPE_2.NfeRetRecepcao2)new wsRetRecepcaoHomPE_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomPE_2.nfeCabecMsg)new wsRetRecepcaoHomPE_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomPE_2.nfeCabecMsg)new wsRetRecepcaoHomPE_2.nfeCabecMsg();
                             }
                             break;
                         case "PR":
@@ -337,7 +337,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomPR_2.NfeRetRecepcao2)new wsRetRecepcaoHomPR_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomPR_2.nfeCabecMsg)new wsRetRecepcaoHomPR_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomPR_2.nfeCabecMsg)new wsRetRecepcaoHomPR_2.nfeCabecMsg();
                             }
                             break;
                         case "RS":
@@ -348,7 +348,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomRS_2.NfeRetRecepcao2)new wsRetRecepcaoHomRS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomRS_2.nfeCabecMsg)new wsRetRecepcaoHomRS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomRS_2.nfeCabecMsg)new wsRetRecepcaoHomRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SP":
@@ -359,7 +359,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomSP_2.NfeRetRecepcao2)new wsRetRecepcaoHomSP_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomSP_2.nfeCabecMsg)new wsRetRecepcaoHomSP_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomSP_2.nfeCabecMsg)new wsRetRecepcaoHomSP_2.nfeCabecMsg();
                             }
                             break;
                         case "SVRS":
@@ -370,7 +370,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomSVRS_2.NfeRetRecepcao2)new wsRetRecepcaoHomSVRS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomSVRS_2.nfeCabecMsg)new wsRetRecepcaoHomSVRS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomSVRS_2.nfeCabecMsg)new wsRetRecepcaoHomSVRS_2.nfeCabecMsg();
                             }
                             break;
                         case "SVAN":
@@ -381,7 +381,7 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomSVAN_2.NfeRetRecepcao2)new wsRetRecepcaoHomSVAN_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomSVAN_2.nfeCabecMsg)new wsRetRecepcaoHomSVAN_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomSVAN_2.nfeCabecMsg)new wsRetRecepcaoHomSVAN_2.nfeCabecMsg();
                             }
                             break;
                         case "SCAN": // Ambiente Nacional do projeto SCAN
@@ -392,14 +392,14 @@ namespace NFE_dll
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomSCAN_2.NfeRetRecepcao2)new wsRetRecepcaoHomSCAN_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomSCAN_2.nfeCabecMsg)new wsRetRecepcaoHomSCAN_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomSCAN_2.nfeCabecMsg)new wsRetRecepcaoHomSCAN_2.nfeCabecMsg();
                             }
                             break;
                         case "SVCAN":
                             if (verSchema == "2.00" | verSchema == "3.10")
                             {
                                 oWS = (wsRetRecepcaoHomSVCAN.NfeRetRecepcao2)new wsRetRecepcaoHomSVCAN.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomSVCAN.nfeCabecMsg)new wsRetRecepcaoHomSVCAN.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomSVCAN.nfeCabecMsg)new wsRetRecepcaoHomSVCAN.nfeCabecMsg();
                             }
                             break;
 
@@ -409,7 +409,7 @@ namespace NFE_dll
                                 // As in production, the test entry for SVCRS reuses the RS test
                                 // proxy classes.
                                 oWS = (wsRetRecepcaoHomRS_2.NfeRetRecepcao2)new wsRetRecepcaoHomRS_2.NfeRetRecepcao2();
-                                nVerCabec = (wsRetRecepcaoHomRS_2.nfeCabecMsg)new wsRetRecepcaoHomRS_2.nfeCabecMsg();
+                                objCabecMsg = (wsRetRecepcaoHomRS_2.nfeCabecMsg)new wsRetRecepcaoHomRS_2.nfeCabecMsg();
                             }
                             break;
 
@@ -520,14 +520,14 @@ namespace NFE_dll
                             metodoWS = "nfeRetRecepcao2";
                         }
 
-                        // The header fields are set through reflection because nVerCabec's class
-                        // depends on the state chosen above.
-                        oTSCCabecMsg = nVerCabec.GetType();
+                        // The header fields are set through reflection because objCabecMsg's
+                        // class depends on the state chosen above.
+                        oTSCCabecMsg = objCabecMsg.GetType();
                         // cUF is derived from the untreated state code kept in siglaUFOriginal, not
                         // from the possibly overridden siglaUF.
-                        oTSCCabecMsg.InvokeMember("cUF", BindingFlags.SetProperty, null, nVerCabec, new Object[] { cUF(siglaUFOriginal) });
+                        oTSCCabecMsg.InvokeMember("cUF", BindingFlags.SetProperty, null, objCabecMsg, new Object[] { cUF(siglaUFOriginal) });
 
-                        oTSCCabecMsg.InvokeMember("versaoDados", BindingFlags.SetProperty, null, nVerCabec, new Object[] { verCabec });
+                        oTSCCabecMsg.InvokeMember("versaoDados", BindingFlags.SetProperty, null, objCabecMsg, new Object[] { verCabec });
 
                         xmlNFE = new XmlDocument();
                         // MsgDados must be well-formed XML. A parse error throws here and is
@@ -541,7 +541,7 @@ namespace NFE_dll
                         }
                         // The header must be attached to the service object before the call,
                         // because it travels as a SOAP header set through this property.
-                        oTSC.InvokeMember("nfeCabecMsgValue", BindingFlags.SetProperty, null, oWS, new Object[] { nVerCabec });
+                        oTSC.InvokeMember("nfeCabecMsgValue", BindingFlags.SetProperty, null, oWS, new Object[] { objCabecMsg });
                         XmlNode oRetorno;
                         oRetorno = (XmlNode)oTSC.InvokeMember(metodoWS, System.Reflection.BindingFlags.InvokeMethod, null, oWS, new Object[] { xmlNFE });
                         // The whole reply element, including its outer tag, is returned as text

@@ -650,17 +650,17 @@ namespace NFE_dll
              }
 
              // carrega o certificado digital e os dados do cabecalho
-             object cAD; Type cAD2;
+             object clientCertificates; Type clientCertificatesType;
              Type tp;
              // The proxy classes are reached through reflection because each state and version is
              // a different generated type. Every class selected above must expose
              // ClientCertificates, Proxy and nfeCabecMsgValue, plus the operation named in
              // msgOperacao.
-             cAD = t.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, osw, new object[] { });
-             cAD2 = cAD.GetType();
+             clientCertificates = t.InvokeMember("ClientCertificates", BindingFlags.GetProperty, null, osw, new object[] { });
+             clientCertificatesType = clientCertificates.GetType();
              // The certificate is attached before the try block, so a reflection failure here is
              // not reported through MsgRetWS.
-             cAD2.InvokeMember("Add", BindingFlags.InvokeMethod, null, cAD, new object[] { cert });
+             clientCertificatesType.InvokeMember("Add", BindingFlags.InvokeMethod, null, clientCertificates, new object[] { cert });
 
              try
              {
