@@ -132,9 +132,9 @@ namespace NFE_dll
 
                     xSettings.ValidationEventHandler += new ValidationEventHandler(reader_ValidationEventHandler);
                     // The text is read as it is, whatever encoding its declaration names.
-                    StringReader ms = new StringReader(pArqXML);
+                    StringReader sr = new StringReader(pArqXML);
 
-                    xr = XmlReader.Create(ms, xSettings);
+                    xr = XmlReader.Create(sr, xSettings);
 
 
                     // These fields are static and shared by every instance, so they are reset before

@@ -39,7 +39,7 @@ namespace NFE_dll
 
             // SCAN replaces the state only for endpoint lookup, so a SCAN batch uses the SCAN
             // endpoints whatever state was given.
-            if (isSCAN == true)
+            if (isSCAN)
             {
                 l_siglaUF = "SCAN";
             }
@@ -386,7 +386,7 @@ namespace NFE_dll
                     // indSinc selects the synchronous or asynchronous batch operation. This choice
                     // applies only to the reflective call; the MG branch below always calls
                     // NfeAutorizacaoLote.
-                    if (indSinc == true)
+                    if (indSinc)
                     {
                         metodoWS = "nfeAutorizacaoLote";
                     }

@@ -31,7 +31,7 @@ namespace NFE_dll
             // isSCAN is true.
             siglaUF = tratarUF(siglaUF);
             // especial para outros estados atendidos pelo projeto SCAN, que transmitem tambem pelo WebService do SCAN
-            if (isSCAN == true)
+            if (isSCAN)
             {
                 siglaUF = "SCAN";
             }
