@@ -4,26 +4,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;
-using NFE_dll.wsRecepcaoProdPE_2;
-using NFE_dll.wsRecepcaoProdGO_2;
-using NFE_dll.wsRecepcaoProdPR_2;
-using NFE_dll.wsRecepcaoProdSVCAN;
-using NFE_dll.wsRecepcaoProdSVAN_2;
-using NFE_dll.wsRecepcaoProdSCAN_2;
-using NFE_dll.wsRecepcaoProdSP_2;
-using NFE_dll.wsRecepcaoProdRS_2;
-using NFE_dll.wsRecepcaoProdMS_2;
-using NFE_dll.wsRecepcaoProdMG_2;
-using NFE_dll.wsRecepcaoProdMT_2;
-using NFE_dll.wsRecepcaoProdSVRS_2;
-using NFE_dll.wsRecepcaoProdCE_2;
-using NFE_dll.wsRecepcaoProdBA_2;
-using NFE_dll.wsRecepcaoProdAM_2;
-using NFE_dll.wsRecepcaoHomCE_2;
-using NFE_dll.wsRecepcaoHomBA_2;
-using NFE_dll.wsRecepcaoHomAM_2;
-
-
 
 namespace NFE_dll
 {

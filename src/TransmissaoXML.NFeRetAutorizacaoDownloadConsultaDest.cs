@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Reflection;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
-using System.Net.Mail;
 
 
 namespace NFE_dll
