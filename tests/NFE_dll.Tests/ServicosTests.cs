@@ -365,8 +365,7 @@ namespace NFE_dll.Tests
         [Fact]
         public void ErrosComunsDosServicos()
         {
-            string pedido = "<consStatServ " + NFe + " versao=\"3.10\"><tpAmb>2</tpAmb><cUF>35</cUF><xServ>STATUS</xServ></consStatServ>";
-            Assert.False(ws.NFeStatusServico(false, "3.10", "3.10", "SP", 2, "CN=OUTRA EMPRESA", pedido, out msg, "", "", "", ""));
+            Assert.False(ws.NFeStatusServico(false, "3.10", "3.10", "SP", 2, "CN=OUTRA EMPRESA", PedidoStatus, out msg, "", "", "", ""));
             Assert.Equal("Problemas no certificado digital", msg);
 
             Assert.False(ws.NFeStatusServico(false, "3.10", "3.10", "SP", 2, Titular, "<consStatServ>", out msg, "", "", "", ""));
